@@ -74,7 +74,7 @@ public class MessageWindowControl : MonoBehaviour {
 	}
 	
 	/* WAITICON SET */
-	public static void displayMessageWait(bool _enable) {
+	public static void displayMessageWait(bool _enable = true) {
 		// During a menu choice the icon is always hidden, whatever the caller asks.
 		if(ThisGameGlobal.isMessageSelection == true) _enable = false;
 		if(_enable == false) {
