@@ -49,10 +49,10 @@ public class FailedReturnToTitle : ButtonCommon
             // rumiaScene is TITLE while resetAction and return2Title run. It ends as START in this
             // same step.
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.TITLE;
-            ThisGameGlobal.rumiaStageNum = 0;
             ControlRumia.resetAction();
             
             Module_ThisGame.return2Title();
+            ThisGameGlobal.rumiaStageNum = 0;
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.CONFIRM;
             ThisGameGlobal.isFaled = 0;
             

@@ -73,7 +73,7 @@ public class RetryNoYes : ButtonCommon
             DestroyImmediate(returnObj);
             
             /*タイマー再開*/
-            Timer_update.resetTimer(ThisGameGlobal.rumiaStageNum);
+            if(ThisGameGlobal.rumiaScene == (int)ThisGameGlobal.SCENE.STAGE) Timer_update.startTimer(Timer_update.latestTime);
             
             break;
             // タイトルへ戻る
