@@ -45,7 +45,8 @@ public class ThisGameFlags {
 }
 
 /// <summary>
-/// Start and FixedUpdate are empty, so this component currently does nothing per frame.
+/// Reads the mouse each fixed step for every other script: the collider under the cursor, the
+/// click, and the item dragged while items are placed.
 /// </summary>
 public class MainControl : MonoBehaviour {
 	
@@ -53,5 +54,21 @@ public class MainControl : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
+		ThisGameGlobal.collid2d = Physics2D.OverlapPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
+		// True only on the step the left button goes down.
+		ThisGameGlobal.isMouseSelection = Input.GetMouseButtonDown(0);
+		
+		// While items are placed, pressing on an item of the item list picks it up for GameItemGrid.
+		if (ThisGameGlobal.isMouseSelection && ThisGameGlobal.collid2d
+		    && ThisGameGlobal.rumiaScene == (int)ThisGameGlobal.SCENE.START
+		    && ThisGameGlobal.collid2d.transform.parent && ThisGameGlobal.collid2d.transform.parent.name == "ItemListGroup") {
+			ThisGameGlobal.isSelectionObject = ThisGameGlobal.collid2d.gameObject;
+			ThisGameGlobal.isSelectionObjectTransform = ThisGameGlobal.collid2d.transform;
+		}
+		// Releasing drops it, and the buttons answer again.
+		if (Input.GetMouseButtonUp(0)) {
+			ThisGameGlobal.isSelectionObject = null;
+			ThisGameGlobal.isSelectionObjectTransform = null;
+		}
 	}
 }
