@@ -97,8 +97,7 @@ public class StageSelectForNoYes : ButtonCommon
             Module_ThisGame.audioSE_Play("climb2", "SE2");
             
             Debug.Log("ステージセレクトへもどる");
-            // TITLE is replaced by START in the same call, and updatateFadeInOut later restores
-            // rumiaScenePrev.
+            // TITLE is replaced by START in the same call; the map sets its own scene once loaded.
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.TITLE;
             
             ThisGameGlobal.isGetTresureItemOnThisStage = false;
@@ -145,8 +144,6 @@ public class StageSelectForNoYes : ButtonCommon
             break;
         case 1:
             Module_ThisGame.audioSE_Play("climb2", "SE2");
-            // Replaces the START set in clicked with rumiaScenePrev.
-            ThisGameGlobal.rumiaScene = ThisGameGlobal.rumiaScenePrev;
             
             GameObject returnObj = Module_ThisGame.getGameObjectFromName("Return2TitleS");
             DestroyImmediate(returnObj);
