@@ -53,8 +53,8 @@ public static class TestScenes
     private static GameObject BuildDialog<T>() where T : ButtonCommon, new()
     {
         GameObject root = Scenes.Picture("Dialog", null, 0f, 0f, -7f);
-        SetType(Scenes.Button<T>("no", root.transform, -1f, -0.5f, -1f), 0);
-        SetType(Scenes.Button<T>("yes", root.transform, 1f, -0.5f, -1f), 1);
+        SetType(Scenes.Button<T>("no", root.transform, -1f, 0.3f, -8f), 0);
+        SetType(Scenes.Button<T>("yes", root.transform, 1f, 0.3f, -8f), 1);
         return root;
     }
 
@@ -66,8 +66,8 @@ public static class TestScenes
     private static GameObject BuildTimeUp()
     {
         GameObject root = Scenes.Picture("TimeUp", null, 0f, 0f, -7f);
-        Scenes.Button<FailedReturnToStage>("timeUp_retry", root.transform, -1f, -0.5f, -1f);
-        Scenes.Button<FailedReturnToTitle>("timeUp_title", root.transform, 1f, -0.5f, -1f);
+        Scenes.Button<FailedReturnToStage>("timeUp_retry", root.transform, -1f, 0.3f, -8f);
+        Scenes.Button<FailedReturnToTitle>("timeUp_title", root.transform, 1f, 0.3f, -8f);
         return root;
     }
 
