@@ -83,7 +83,7 @@ public class EventScene_Stage005 : EventScene {
 			
 			// The final order is 103, above Rumia's 102.
 			eventOsushi.setOrderInLayer(103);
-			eventCount = 20;
+			eventCount = 10;
 			waitTime = 100;
 			break;
 			
@@ -91,7 +91,7 @@ public class EventScene_Stage005 : EventScene {
 			Module_ThisGame.createScenarioBGObject(new Vector3(2.55f, -0.5f,0),nameDoor,"Sprites/Stage/scene_obj6_1",10, 100,new Vector3(1,1,0),"Prefabs/SceneBGObject");
 			Module_ThisGame.audioBGM_Play("None", 0.3f);
 			
-			eventCount = 10;				
+			eventCount = 20;
 			
 			break;
 		case 20:
