@@ -72,7 +72,7 @@ public static class TestScenes
     }
 
     // Stage 1: a magic-circle button, the circle it lights and the circle's partner up and to the
-    // right, and a pipe beyond the partner, all in Rumia's way.
+    // right, and a pipe beyond the partner, all in Rumia's way; above them a box and a creature.
     private static void BuildGimmickStage()
     {
         Transform stage = Scenes.BuildStage(1).transform;
@@ -84,6 +84,9 @@ public static class TestScenes
         Gimmick("Stage_Pipe1", stage, 3.5f, 1.5f);
         Scenes.Picture("Stage_Pipe1_anime", stage, 3.5f, 1.5f, -1f).SetActive(false);
         Scenes.Picture("Stage_Pipe1Water_Animation", stage, 3.5f, 1f, -1f).SetActive(false);
+        // What Rumia's thrown box and firewood reach.
+        Scenes.Picture("Stage_Box1", stage, 0f, 2f, -1f);
+        Gimmick("Stage_Bunapi003B1", stage, 1f, 2f);
     }
 
     private static void Gimmick(string name, Transform stage, float x, float y)
