@@ -7,15 +7,35 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-    // The levels and prefabs the start goes through.
+    // Every level and prefab the game loads, and the two ending levels a host may play.
     public static void Register()
     {
         Host.RegisterLevel("title", BuildTitle);
         Host.RegisterLevel("selectMap", BuildSelectMap);
-        Host.RegisterLevel("stage000", () => BuildStage(0));
+        // The stages the selection offers: three in each of worlds 0 to 4, then 50 to 74.
+        for (int stageNum = 0; stageNum <= 74; stageNum++)
+        {
+            int stage = stageNum;
+            if (stage >= 50 || stage % 10 < 3)
+                Host.RegisterLevel(StageControl.getStageSceneName(stage), () => BuildStage(stage));
+        }
+        // Stage 1 holds the gimmicks.
+        Host.RegisterLevel("stage001", BuildGimmickStage);
         Host.RegisterLevel("u", BuildStageInterface);
+        Host.RegisterLevel("u_menu", BuildMenu);
+        Host.RegisterLevel("story_Stage001", BuildStory);
+        Host.RegisterLevel("storyEnding", BuildStoryEnding);
+        Host.RegisterLevel("ending001", () => BuildEnding<EndingScenes_Stage001>("end1_"));
+        Host.RegisterLevel("ending002", () => BuildEnding<EndingScenes_Stage002>("end2_"));
         Host.RegisterPrefab("Prefabs/StageSelection", BuildStageSelection);
         Host.RegisterPrefab("Prefabs/BlackWall", BuildBlackWall);
+        Host.RegisterPrefab("Prefabs/Return2TitleS", BuildDialog<RetryNoYes>);
+        Host.RegisterPrefab("Prefabs/Return2StageSelectS", BuildDialog<StageSelectForNoYes>);
+        Host.RegisterPrefab("Prefabs/TimeUp", BuildTimeUp);
+        Host.RegisterPrefab("Prefabs/HowToPlay_Stage", () => Picture("HowToPlay", null));
+        Host.RegisterPrefab("Prefabs/SceneBGObject", () => Picture("SceneBGObject", null));
+        Host.RegisterPrefab("Prefabs/particle_rain", () => Part("particle_rain", null));
+        Host.RegisterPrefab("Prefabs/Balloon_test", BuildBalloon);
     }
 
     // ---- parts ----
@@ -166,6 +186,109 @@ public static class Scenes
         root.AddComponent<StageMain>();
     }
 
+    // The menu over the stage; it leaves the Start button uncovered.
+    private static void BuildMenu()
+    {
+        GameObject root = Part("Scene_u_Menu", null);
+        Button<CloseMenu>("menu_close", root.transform, -2f, 1.5f, -6f);
+        Button<RetryButton>("retryButton", root.transform, -1f, 1.5f, -6f);
+        Music("menu_bgm_on", root.transform, 0f, 0);
+        Music("menu_se_on", root.transform, 1f, 1);
+        Button<SettingHelp>("menu_hint", root.transform, 2f, 1.5f, -6f);
+        Button<ReturnToTitleButton>("menu_title", root.transform, -1f, 0.8f, -6f);
+        Button<ReturnToStageSelect>("menu_select", root.transform, 1f, 0.8f, -6f);
+    }
+
+    private static void Music(string name, Transform parent, float x, int settingType)
+    {
+        SettingMusic music = Button<SettingMusic>(name, parent, x, 1.5f, -6f);
+        music.settingType = settingType;
+        music.unselectedFileName = name;
+        music.selectedFileName = name + "_select";
+        music.unselectedFileName_OFF = name + "_off";
+        music.selectedFileName_OFF = name + "_off_select";
+    }
+
+    // Stage 1: a magic-circle button, the circle it lights and the circle's partner up and to the
+    // right, and a pipe beyond the partner, all in Rumia's way; above them a box and a creature.
+    private static void BuildGimmickStage()
+    {
+        Transform stage = BuildStage(1).transform;
+        Touchable("Stage_MagicButton_Stage_MagicCircle_A", stage, -2.5f, -0.8f, -1f);
+        Gimmick("Stage_MagicCircle_A", stage, -1.5f, -0.8f);
+        Picture("Stage_MagicCircle_A_Effect", stage, -1.5f, -0.8f, -1f).SetActive(false);
+        Gimmick("Stage_MagicCircle_A_After", stage, 2f, 1.5f);
+        Picture("Stage_MagicCircle_A_AfterEffect", stage, 2f, 1.5f, -1f).SetActive(false);
+        Gimmick("Stage_Pipe1", stage, 3.5f, 1.5f);
+        Picture("Stage_Pipe1_anime", stage, 3.5f, 1.5f, -1f).SetActive(false);
+        Picture("Stage_Pipe1Water_Animation", stage, 3.5f, 1f, -1f).SetActive(false);
+        // What Rumia's thrown box and firewood reach.
+        Picture("Stage_Box1", stage, 0f, 2f, -1f);
+        Gimmick("Stage_Bunapi003B1", stage, 1f, 2f);
+    }
+
+    private static void Gimmick(string name, Transform stage, float x, float y)
+    {
+        GameObject obj = Touchable(name, stage, x, y, -1f);
+        obj.AddComponent<Animator>();
+        obj.AddComponent<EventObject_update>();
+    }
+
+    // The story level: "SceneEvent" holds the six scenes after EventScene_Control, which picks one.
+    private static void BuildStory()
+    {
+        Camera("Title_Main Camera", null);
+        GameObject root = Part("SceneEvent", null);
+        Picture("op_bg", root.transform, 0f, 0f, 5f);
+        Picture("scene_mask1", root.transform, 0f, 0f, 4f);
+        MessageWindow("MessageWindow", root.transform, 0f, -1.9f);
+        Button<ScenarioScene_Skip>("SkipButton", root.transform, 4f, 2.3f, -3f);
+        root.AddComponent<EventScene_Control>();
+        root.AddComponent<EventScene_Stage001>();
+        root.AddComponent<EventScene_Stage002>();
+        root.AddComponent<EventScene_Stage003>();
+        root.AddComponent<EventScene_Stage004>();
+        root.AddComponent<EventScene_Stage005>();
+        root.AddComponent<EventScene_Stage006>();
+    }
+
+    // The roll: its first picture "roll", five more, the window (the seventh transform) and the
+    // button back to the title.
+    private static GameObject BuildRoll()
+    {
+        GameObject roll = Part("SceneEnding_Roll", null);
+        Picture("roll", roll.transform);
+        for (int i = 1; i <= 5; i++)
+            Picture("roll_part" + i, roll.transform);
+        Picture("roll_window", roll.transform);
+        roll.AddComponent<EndingRollUpdate>();
+        return roll;
+    }
+
+    private static void BuildStoryEnding()
+    {
+        Camera("Ending_Main Camera", null);
+        Button<StoryEnding_Button>("ending_button", BuildRoll().transform, 3.5f, -2f, -3f);
+    }
+
+    private static void BuildEnding<T>(string pictures) where T : EndingScene, new()
+    {
+        Camera("Ending_Main Camera", null);
+        BuildRoll();
+        GameObject stage = Part("GameScene_EndingStage", null);
+        Picture("Box", stage.transform, 1f, -0.8f, 0f).AddComponent<Animator>();
+        Picture("Box_Effect", stage.transform, 1f, -0.5f, -1f).SetActive(false);
+        Picture(pictures + "1", stage.transform, 0f, 0.5f, -2f).SetActive(false);
+        Picture(pictures + "2", stage.transform, 0f, 0.5f, -2f).SetActive(false);
+        Picture("bg_black", stage.transform, 0f, 0f, -5f, 0f);
+        MessageWindow("MessageWindow", stage.transform, 0f, -1.9f);
+        GameObject rumia = Picture("CharacterRumia", stage.transform, -1f, -0.8f, -1f);
+        rumia.AddComponent<Animator>();
+        rumia.AddComponent<Rigidbody2D>();
+        rumia.AddComponent<ControlRumia>();
+        stage.AddComponent<T>();
+    }
+
     // ---- prefabs ----
 
     // The stage selection overlay. Its root is the shade over the map; then, in this order, the
@@ -199,5 +322,37 @@ public static class Scenes
         GameObject wall = Picture("BlackWall", null, 0f, 0f, -9.5f, 0f);
         wall.AddComponent<BackGroundBlack_update>();
         return wall;
+    }
+
+    // selectNoYesType 0 answers No, 1 Yes.
+    private static GameObject BuildDialog<T>() where T : ButtonCommon, new()
+    {
+        GameObject root = Picture("Dialog", null, 0f, 0f, -7f);
+        SetType(Button<T>("no", root.transform, -1f, 0.3f, -8f), 0);
+        SetType(Button<T>("yes", root.transform, 1f, 0.3f, -8f), 1);
+        return root;
+    }
+
+    private static void SetType(ButtonCommon button, int type)
+    {
+        button.GetType().GetField("selectNoYesType").SetValue(button, type);
+    }
+
+    private static GameObject BuildTimeUp()
+    {
+        GameObject root = Picture("TimeUp", null, 0f, 0f, -7f);
+        Button<FailedReturnToStage>("timeUp_retry", root.transform, -1f, 0.3f, -8f);
+        Button<FailedReturnToTitle>("timeUp_title", root.transform, 1f, 0.3f, -8f);
+        return root;
+    }
+
+    // The speech balloon icon: its own animator and its picture's.
+    private static GameObject BuildBalloon()
+    {
+        GameObject balloon = Picture("Balloon", null);
+        balloon.AddComponent<Animator>();
+        Picture("Balloon_picture", balloon.transform).AddComponent<Animator>();
+        balloon.AddComponent<AnimationIcon_update>();
+        return balloon;
     }
 }

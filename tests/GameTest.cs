@@ -20,7 +20,7 @@ public abstract class GameTest : IDisposable
         Host.Reset();
         Host.PrefsPath = Path.GetTempFileName();
         Scenes.Register();
-        TestScenes.Register();
+        Host.RegisterLevel("window", BuildWindow);
         foreach (string source in new[] { "SE", "SE2", "SE3", "BGM" })
             Scenes.Part(source, null).AddComponent<AudioSource>();
     }
@@ -53,6 +53,13 @@ public abstract class GameTest : IDisposable
             Array array = start.Value as Array;
             start.Key.SetValue(null, array == null ? start.Value : array.Clone());
         }
+    }
+
+    // Only a camera and a message window, for messages started by hand.
+    private static void BuildWindow()
+    {
+        Scenes.Camera("Main Camera", null);
+        Scenes.MessageWindow("MessageWindow", null, 0f, -1.9f);
     }
 
     protected static void Frames(int count) { Player.Frames(count); }
