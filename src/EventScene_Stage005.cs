@@ -203,7 +203,7 @@ public class EventScene_Stage005 : EventScene {
 		case 140:
 			// The shake lasts through the steps at 140 and 150 and stops only at resetShake in
 			// case 160.
-			CameraUpdate.setShake(1,1);
+			CameraUpdate.setShake(1,-1);
 			
 			displayMessageText = "遭了、门要关上了！";
 			clickWaitTime = Module_ThisGame.calcDisplayTime(displayMessageText);

@@ -305,7 +305,7 @@ public class EventScene_Stage006 : EventScene {
 			this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 			this.updateMessageCount = 10;
 			// The shake started here keeps running through every step until resetShake at 390.
-			CameraUpdate.setShake (1,1);
+			CameraUpdate.setShake (1,-1);
 			this.eventCount = 280;
 			break;
 			

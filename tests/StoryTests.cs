@@ -46,6 +46,26 @@ public class StoryTests : GameTest
         Assert.Null(Find("SceneEvent"));
     }
 
+    // Each scene's shake runs from its setShake step to its own resetShake step (where scene 5
+    // fades and scene 6 starts the rain), then the camera stands where it stood.
+    [Theory]
+    [InlineData(4, "BlackWall(Clone)")]
+    [InlineData(5, "rainObject")]
+    public void StoryScene_ShakeLastsUntilTheSceneStopsIt(int scenario, string madeOnReset)
+    {
+        StartStory(scenario);
+        PlayUntil(() => CameraUpdate.doShake);
+        Transform eye = CameraUpdate.camera2.transform;
+        Vector3 before = eye.position;
+        Frames(5 - CameraUpdate.doShake_updateCount);
+        Assert.Equal(before.x - 0.1f, eye.position.x, 3);
+        Frames(5);
+        Assert.Equal(before.x, eye.position.x, 3);
+        PlayUntil(() => !CameraUpdate.doShake);
+        Assert.NotNull(Find(madeOnReset));
+        Assert.Equal(before, eye.position);
+    }
+
     [Fact]
     public void StoryScene_SixthShowsItsBalloonAndEndsInTheStoryEnding()
     {
