@@ -233,6 +233,7 @@ public static class Module_ThisGame
 		SpriteRenderer spr = obj.GetComponent<SpriteRenderer>();
 		spr.sprite = getSpriteFromSigle(_sprite);
 		spr.sortingOrder = _order;
+		putInStoryScene(obj);
 	}
 
 	/// <summary>
@@ -249,6 +250,18 @@ public static class Module_ThisGame
 		character.objectType = _objectType;
 		character.direction = _direction;
 		character.setCharacterFromObjectType();
+		putInStoryScene(obj);
+	}
+
+	/// <summary>
+	/// What a story scene makes goes under its "SceneEvent", where the level has one, so that the
+	/// scene's end removes it; its place in the world stays.
+	/// </summary>
+	private static void putInStoryScene(GameObject _obj)
+	{
+		GameObject sceneEvent = getGameObjectFromName("SceneEvent");
+		if (sceneEvent)
+			_obj.transform.parent = sceneEvent.transform;
 	}
 
 	// -----------------

@@ -46,6 +46,27 @@ public class StoryTests : GameTest
         Assert.Null(Find("SceneEvent"));
     }
 
+    // The backdrops and characters a scene makes go with it, played to its end or skipped; after
+    // the first scene, the fourth's lookups by name find its own.
+    [Theory]
+    [InlineData(new[] { 0, 3 }, false)]
+    [InlineData(new[] { 5 }, false)]
+    [InlineData(new[] { 0, 3, 5 }, true)]
+    public void StoryScene_WhatASceneMadeGoesWithIt(int[] scenarios, bool skip)
+    {
+        foreach (int scenario in scenarios)
+        {
+            Object.DestroyImmediate(Find("Scene_SelectMap"));
+            StartStory(scenario);
+            PlayUntil(() => Find("SceneEvent").transform.childCount > 4);
+            if (skip)
+                Click("SkipButton");
+            string next = scenario == 5 ? "Ending_Main Camera, SceneEnding_Roll" : "Scene_SelectMap";
+            PlayUntil(() => Player.Roots().EndsWith(next) && Find("BlackWall(Clone)") == null);
+            Assert.Equal("SE, SE2, SE3, BGM, " + next, Player.Roots());
+        }
+    }
+
     // Each scene's shake runs from its setShake step to its own resetShake step (where scene 5
     // fades and scene 6 starts the rain), then the camera stands where it stood.
     [Theory]
