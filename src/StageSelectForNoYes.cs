@@ -88,6 +88,9 @@ public class StageSelectForNoYes : ButtonCommon
             
             setBtn = Module_ThisGame.getGameObjectFromName("menu_hint").GetComponent<SettingHelp>();
             setBtn.waitTime = 30;
+            
+            /*タイマー再開*/
+            if(ThisGameGlobal.rumiaScene == (int)ThisGameGlobal.SCENE.STAGE) Timer_update.startTimer(Timer_update.latestTime);
             break;
             
             // ステージ選択へ戻る

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// The stage timer of the stage interface. It counts whole seconds down in fixed steps and shows
-/// them on its label; at 0 the stage fails and the time-up screen appears.
+/// The stage timer of the stage interface. It counts whole seconds down in fixed steps while the
+/// stage runs (rumiaScene STAGE), so the menu, the dialogs and the result pause it, and shows them
+/// on its label; at 0 the stage fails and the time-up screen appears.
 /// </summary>
 public class Timer_update : MonoBehaviour
 {
@@ -24,7 +25,7 @@ public class Timer_update : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		if (isCounting && ++stepCount >= STEPS_PER_SECOND)
+		if (isCounting && ThisGameGlobal.rumiaScene == (int)ThisGameGlobal.SCENE.STAGE && ++stepCount >= STEPS_PER_SECOND)
 		{
 			stepCount = 0;
 			latestTime--;

@@ -270,6 +270,8 @@ public class StageTests : GameTest
         Assert.Null(Find("Return2TitleS"));
         Assert.Equal((int)ThisGameGlobal.SCENE.START, ThisGameGlobal.rumiaScene);
         Assert.True(Find("retryButton").GetComponent<RetryButton>().waitTime > 25);
+        Frames(50);
+        Assert.Equal(60, Timer_update.latestTime);
 
         Click("menu_select");
         Frames(20);
@@ -287,6 +289,30 @@ public class StageTests : GameTest
         Frames(40);
         Click("world0");
         Assert.NotNull(Find("StageSelection_pre"));
+    }
+
+    // The timer counts only while the stage runs: the menu pauses it, and the stage-select
+    // dialog's No lets it go on.
+    [Fact]
+    public void Timer_PausesUnderTheMenuAndGoesOnAfterTheStageSelectDialogsNo()
+    {
+        EnterStage();
+        StartStage();
+        OpenMenu();
+        int paused = Timer_update.latestTime;
+        Frames(250);
+        Assert.Equal(paused, Timer_update.latestTime);
+        Click("menu_close");
+        Frames(50);
+        Assert.Equal(paused - 1, Timer_update.latestTime);
+
+        Frames(20);
+        OpenMenu();
+        Click("menu_select");
+        Frames(20);
+        Click("no");
+        FramesUntil(() => Find("TimeUpControl") != null, paused * 50);
+        Assert.Equal(0, Timer_update.latestTime);
     }
 
     private static void RunOutOfTime()
