@@ -399,9 +399,13 @@ public static class Module_ThisGame
 	// -----------------
 	// 画面遷移
 	// -----------------
+	/// <summary>
+	/// The stage, its interface and the dialog that asked give way to the title.
+	/// </summary>
 	public static void return2Title()
 	{
 		deleteStage();
+		destroyFromName("Return2TitleS");
 		Application.LoadLevelAdditive("title");
 	}
 

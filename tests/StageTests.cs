@@ -235,10 +235,7 @@ public class StageTests : GameTest
 
         Click("menu_title");
         Click("yes");
-        Assert.NotNull(Find("Scene_Title"));
-        Assert.Null(Find("Scene_u"));
-        Assert.Null(Find("GameScene_Stage000"));
-        Assert.Null(Find("Scene_u_Menu"));
+        Assert.Equal("SE, SE2, SE3, BGM, Scene_Title", Player.Roots());
         Assert.Equal((int)ThisGameGlobal.SCENE.START, ThisGameGlobal.rumiaScene);
         Assert.True(System.IO.File.ReadAllText(Host.PrefsPath).Contains("isGetTresureItems0=0"));
     }
@@ -344,10 +341,7 @@ public class StageTests : GameTest
     {
         RunOutOfTime();
         Click("timeUp_title");
-        Assert.NotNull(Find("Scene_Title"));
-        Assert.Null(Find("GameScene_Stage000"));
-        Assert.Null(Find("Scene_u"));
-        Assert.Null(Find("TimeUpControl"));
+        Assert.Equal("SE, SE2, SE3, BGM, Scene_Title", Player.Roots());
         Assert.Equal(0, ThisGameGlobal.isFaled);
     }
 
