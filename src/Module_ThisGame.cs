@@ -270,7 +270,8 @@ public static class Module_ThisGame
 
 	/// <summary>
 	/// 0 keeps the progress, 1 the settings. Stage clears and the worlds' first showings are kept
-	/// in PlayerPrefs as they happen, and are written with the rest.
+	/// in PlayerPrefs as they happen (a first showing is written at once), and are written with
+	/// the rest.
 	/// </summary>
 	public static void saveData(int _type)
 	{
@@ -294,6 +295,10 @@ public static class Module_ThisGame
 		PlayerPrefs.Save();
 	}
 
+	/// <summary>
+	/// 0 reads the progress too; the settings are read for either type, so the title's load puts
+	/// them in force from the start of a run.
+	/// </summary>
 	public static void loadData(int _type = 0)
 	{
 		if (_type == 0)
@@ -308,11 +313,8 @@ public static class Module_ThisGame
 			ThisGameGlobal.isBestTime_004 = PlayerPrefs.GetInt("isBestTime_004");
 			ThisGameGlobal.isBestTime_005 = PlayerPrefs.GetInt("isBestTime_005");
 		}
-		else if (_type == 1)
-		{
-			ThisGameGlobal.isBGMOFF = getFlag("isBGMOFF");
-			ThisGameGlobal.isSEOFF = getFlag("isSEOFF");
-		}
+		ThisGameGlobal.isBGMOFF = getFlag("isBGMOFF");
+		ThisGameGlobal.isSEOFF = getFlag("isSEOFF");
 	}
 
 	private static void setFlag(string _key, bool _value)
@@ -394,6 +396,7 @@ public static class Module_ThisGame
 	public static void setWorldNewDisplay(int _world)
 	{
 		setFlag("isWorldNewDisplay_" + _world, true);
+		PlayerPrefs.Save();
 	}
 
 	// -----------------

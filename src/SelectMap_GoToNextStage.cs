@@ -153,8 +153,9 @@ public class SelectMap_GoToNextStage : ButtonCommon
         
         setButtonPosition();
         
-        // Mirrors the current view into the global isDisplayAddStage.
+        // Mirrors the current view into the global isDisplayAddStage, saved so the map reopens on it.
         ThisGameGlobal.isDisplayAddStage = isSelectAdditionalStage;
+        Module_ThisGame.saveData(0);
     }
     
     // -------------------------

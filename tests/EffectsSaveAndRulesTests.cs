@@ -79,8 +79,7 @@ public class EffectsSaveAndRulesTests : GameTest
         Module_ThisGame.saveData(0);
         Module_ThisGame.saveData(1);
 
-        ResetGameStatics();
-        Host.Reset();
+        Restart();
         Module_ThisGame.loadData();
         Assert.True(ThisGameGlobal.isGetTresureItems[1]);
         Assert.False(ThisGameGlobal.isGetTresureItems[0]);
@@ -90,8 +89,6 @@ public class EffectsSaveAndRulesTests : GameTest
         Assert.True(Module_ThisGame.checkStageCleared(10));
         Assert.True(Module_ThisGame.checkWorldNewDisplay(2));
         Assert.False(Module_ThisGame.checkWorldNewDisplay(3));
-        Assert.False(ThisGameGlobal.isBGMOFF);
-        Module_ThisGame.loadData(1);
         Assert.True(ThisGameGlobal.isBGMOFF);
         Assert.True(ThisGameGlobal.isSEOFF);
     }

@@ -16,11 +16,17 @@ public abstract class GameTest : IDisposable
 {
     protected GameTest()
     {
-        ResetGameStatics();
-        Host.Reset();
         Host.PrefsPath = Path.GetTempFileName();
         Scenes.Register();
         Host.RegisterLevel("window", BuildWindow);
+        Restart();
+    }
+
+    // A new run on the same save file.
+    protected static void Restart()
+    {
+        ResetGameStatics();
+        Host.Reset();
         foreach (string source in new[] { "SE", "SE2", "SE3", "BGM" })
             Scenes.Part(source, null).AddComponent<AudioSource>();
     }

@@ -140,7 +140,7 @@ public class StageTests : GameTest
     }
 
     [Fact]
-    public void Settings_TogglesSwitchSpriteAndVolumeAndAreSavedForTheNextStart()
+    public void Settings_TogglesSwitchSpriteAndVolumeAndAreInForceFromTheNextStart()
     {
         EnterStage();
         Frames(100);
@@ -157,11 +157,19 @@ public class StageTests : GameTest
         Assert.Equal(sounds, Host.Sounds.Count);
         Assert.NotNull(Find("HowToPlay(Clone)"));
 
-        ResetGameStatics();
-        Object.DestroyImmediate(Find("Scene_u_Menu"));
+        // The next run: the opening types without a tick, the story's music is silent, and the
+        // menu shows the switches off.
+        Restart();
+        Load("title");
+        Frames(200);
+        Assert.Empty(Host.Sounds);
+        ThisGameGlobal.callScenarioStageNum = 0;
+        Load("story_Stage001");
+        FramesUntil(() => Find("RumiaEvent") != null, 200);
+        Assert.True(Find("BGM").GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(0f, Find("BGM").GetComponent<AudioSource>().volume);
         Load("u_menu");
         Frames(1);
-        Assert.True(ThisGameGlobal.isBGMOFF && ThisGameGlobal.isSEOFF);
         Assert.Equal("menu_bgm_on_off", SpriteName("menu_bgm_on"));
     }
 

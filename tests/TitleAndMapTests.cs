@@ -97,9 +97,10 @@ public class TitleAndMapTests : GameTest
         Assert.NotNull(Find("StageSelection_pre"));
         Assert.Equal(0, ThisGameGlobal.stageSelect_stagenum);
 
-        // Shown again, the world is there at once.
-        Object.DestroyImmediate(Find("Scene_SelectMap"));
+        // Shown again, after a restart, the world is there at once.
+        Restart();
         Load("selectMap");
+        Frames(1);
         Assert.True(Renderer("world0_description").enabled);
     }
 
@@ -164,20 +165,26 @@ public class TitleAndMapTests : GameTest
         Assert.False(Find("ClickControl").activeSelf);
         Assert.True(ThisGameGlobal.isDisplayAddStage);
 
-        Module_ThisGame.saveData(0);
-        ResetGameStatics();
-        Object.DestroyImmediate(Find("Scene_SelectMap"));
+        Restart();
         Load("selectMap");
         Frames(1);
         Assert.Equal(-9.7f, Find("map").transform.position.x, 3);
         Assert.Equal("map_btn5", SpriteName("SelectMap_nextStage"));
         Assert.False(Find("SelectMap_returnToTitle").activeSelf);
 
-        // And back.
+        // And back: the map reopens on the main area, after the title and after a restart.
         Click("SelectMap_nextStage");
         Frames(41);
         Assert.True(Find("SelectMap_returnToTitle").activeSelf);
         Assert.False(ThisGameGlobal.isDisplayAddStage);
+        Click("SelectMap_returnToTitle");
+        Load("selectMap");
+        Frames(1);
+        Assert.Equal(0f, Find("map").transform.position.x, 3);
+        Restart();
+        Load("selectMap");
+        Frames(1);
+        Assert.Equal(0f, Find("map").transform.position.x, 3);
     }
 
     [Fact]
