@@ -77,6 +77,9 @@ public class EventScene_Character : MonoBehaviour {
 					tempMoveSpeed = -1f * moveSpeed;	
 				}
 				eventAutoMovePos.x -= tempMoveSpeed;
+				if (Mathf.Abs (eventAutoMovePos.x) < Mathf.Abs (tempMoveSpeed)) {
+					eventAutoMovePos.x = 0f;	
+				}
 				tfPosition.x += tempMoveSpeed;
 			}
 			if (eventAutoMovePos.y != 0f) {
@@ -85,8 +88,8 @@ public class EventScene_Character : MonoBehaviour {
 					tempMoveSpeed = -1f * moveSpeed;	
 				}
 				eventAutoMovePos.y -= tempMoveSpeed;
-				// The y remainder snaps to zero once under one step, so y alone cannot keep the
-				// move going.
+				// Like x, the y remainder snaps to zero once under one step, so neither goes back
+				// and forth while the other keeps the move going.
 				if (Mathf.Abs (eventAutoMovePos.y) < Mathf.Abs (tempMoveSpeed)) {
 					eventAutoMovePos.y = 0f;	
 				}

@@ -27,6 +27,13 @@ public class StoryTests : GameTest
         Assert.Null(Find("Scene_SelectMap"));
         Assert.StartsWith("那么、今天到哪里去散步呢？", Label());
         Assert.True(Find("RumiaEvent").transform.position.x > -0.6f);
+        // A move mostly along y steps x forward until under one step is left, and no further.
+        EventScene_Character rumia = Find("RumiaEvent").GetComponent<EventScene_Character>();
+        float startX = rumia.transform.position.x, farthestX = startX;
+        rumia.moveEventObject(new Vector2(0.1f, 1f), 3);
+        FramesUntil(() => { farthestX = System.Math.Max(farthestX, rumia.transform.position.x); return !rumia.isMoving(); }, 100);
+        Assert.Equal(startX + 0.07f, rumia.transform.position.x, 3);
+        Assert.Equal(farthestX, rumia.transform.position.x);
 
         PlayUntil(() => Find("Scene_SelectMap") != null);
         Frames(1);
