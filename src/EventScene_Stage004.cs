@@ -279,6 +279,7 @@ public class EventScene_Stage004 : EventScene {
 				this.eventNezu.setFadeout();
 				this.eventRumia.setFadeout();
 				this.eventOsushi.setFadeout();
+				this.eventBunapi.setFadeout();
 
 				//木を消す
 				Destroy(Module_ThisGame.getGameObjectFromName("tree1"));

@@ -53,6 +53,18 @@ public class StoryTests : GameTest
         Assert.Null(Find("SceneEvent"));
     }
 
+    // The Bunapi who steps out of the bush in the fourth scene is the one the scene orders: the
+    // boat's Bunapi goes with the seaside.
+    [Fact]
+    public void StoryScene_FourthsBunapiStepsOutOfTheBush()
+    {
+        StartStory(3);
+        PlayUntil(() => Find("EventBush") != null);
+        PlayUntil(() => Find("storyBunapi") != null);
+        Assert.Equal(99, Renderer("storyBunapi").sortingOrder);
+        Assert.True(Find("storyBunapi").GetComponent<EventScene_Character>().isMoving());
+    }
+
     // The backdrops and characters a scene makes go with it, played to its end or skipped; after
     // the first scene, the fourth's lookups by name find its own.
     [Theory]
