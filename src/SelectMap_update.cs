@@ -401,7 +401,7 @@ public class SelectMap_update : MonoBehaviour {
                 break;
             case 10:
                 displayMapDescription(mapType, sprParameters[1]);
-                setVisibleSprites();
+                setVisibleSprites(true, true);
                 break;
             case 2:
                 sprParameters[2].enabled = false;

@@ -678,7 +678,7 @@ public class StageMain : MonoBehaviour
     {
         string message = string.Empty;
 
-        switch (Random.Range(1, 13 + 1))
+        switch (Random.Range(1, 14 + 1))
         {
             case (1):
                 message = "用攒下来的零花钱买了漂亮的胸针。";

@@ -209,7 +209,8 @@ public class StageSelectForNoYes : ButtonCommon
     {
         Color color = new Color(1, 1, 1, 1);
         
-        color.a = 1;
+        // 1 is the hover look at half alpha, as on the other dialog's buttons; 2 is the normal look.
+        color.a = _visible == 1 ? 0.5f : 1;
         isVisible = true;
         spr.color = color;
     }
