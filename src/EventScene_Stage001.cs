@@ -76,8 +76,8 @@ public class EventScene_Stage001 : EventScene {
 					new Vector3 (-1.5f, 0.2f, 0f)
 					,new Vector3 (2f, 2f, 2f)
 					,storyRumia
-					,0
-					,0
+					,(int)CHARACTER_LIST.RUMIA
+					,(int)DIRECTION.RIGHT
 					);
 				eventRumia = Module_ThisGame.getGameObjectFromName (storyRumia).GetComponent<EventScene_Character>();
 				eventRumia.setOrderInLayer (101);
@@ -86,11 +86,11 @@ public class EventScene_Stage001 : EventScene {
 					new Vector3 (-2.48f, 0.1f, -1f)
 					,new Vector3 (2f, 2f, 2f)
 					,storyOsushi
-					,2
-					,1
+					,(int)CHARACTER_LIST.OSUSHI
+					,(int)DIRECTION.LEFT
 					);
 				eventOsushi = Module_ThisGame.getGameObjectFromName (storyOsushi).GetComponent<EventScene_Character>();
-				eventOsushi.setDirection(1);
+				eventOsushi.setDirection((int)DIRECTION.LEFT);
 				eventOsushi.setOrderInLayer (102);
 				eventCount = 20;
 				waitTime = 60;
@@ -102,7 +102,7 @@ public class EventScene_Stage001 : EventScene {
 				waitTime = 60;
 				break;
 			case 30 :
-				eventRumia.setDirection(1);
+				eventRumia.setDirection((int)DIRECTION.LEFT);
 				displayMessageText = "那么、今天到哪里去散步呢？";
 				clickWaitTime = Module_ThisGame.calcDisplayTime(displayMessageText,2);
 				updateMessageCount = 10;
@@ -135,7 +135,7 @@ public class EventScene_Stage001 : EventScene {
 				// The bark bool is cleared before the run starts, so isBark is off while isRun is
 				// on.
 				eventOsushi.resetAnimation ("isBark");
-				eventOsushi.setDirection(1);
+				eventOsushi.setDirection((int)DIRECTION.LEFT);
 				eventOsushi.moveEventObject(new Vector2(2.75f,0f),4,true, true, "isRun");
 				eventRumia.resetAnimation ("isSit");
 				eventCount = 81;
@@ -143,12 +143,12 @@ public class EventScene_Stage001 : EventScene {
 				break;
 			case 81 :
 				waitTime = 90;
-				eventRumia.setDirection(0);
+				eventRumia.setDirection((int)DIRECTION.RIGHT);
 				eventCount = 90;
 				break;
 			case 90 :
 				eventOsushi.setAnimation("isBark");
-				eventOsushi.setDirection(0);
+				eventOsushi.setDirection((int)DIRECTION.RIGHT);
 				displayMessageText = "汪汪！";
 				clickWaitTime = Module_ThisGame.calcDisplayTime(displayMessageText,2);
 				updateMessageCount = 10;
@@ -156,7 +156,7 @@ public class EventScene_Stage001 : EventScene {
 				break;
 			case 100 :
 				eventOsushi.resetAnimation ("isBark");
-				eventOsushi.setDirection(1);
+				eventOsushi.setDirection((int)DIRECTION.LEFT);
 				eventOsushi.moveEventObject(new Vector2(4.75f,0f),6,true, true, "isRun");
 				waitTime = 40;
 				eventCount = 110;

@@ -82,17 +82,17 @@ public class EventScene_Stage004 : EventScene {
 				this.eventCount = 10;
 				break;
 			case 10:
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-0.5f, 0.4f, 0f),  new Vector3(2, 2, 2), this.storyRumia, 0, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-0.5f, 0.4f, 0f),  new Vector3(2, 2, 2), this.storyRumia, (int)CHARACTER_LIST.RUMIA, (int)DIRECTION.RIGHT);
 				// Characters are looked up by the name they were created under, so each story name
 				// has to be unique among live scene objects.
 				this.eventRumia = Module_ThisGame.getGameObjectFromName(this.storyRumia).GetComponent<EventScene_Character>();
 				this.eventRumia.setAnimation("isSit");
 				this.eventRumia.setOrderInLayer(102);
 				
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(0.5f, 0.2f, -1),  new Vector3(2, 2, 2), this.storyOsushi, 2, 1);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(0.5f, 0.2f, -1),  new Vector3(2, 2, 2), this.storyOsushi, (int)CHARACTER_LIST.OSUSHI, (int)DIRECTION.LEFT);
 				this.eventOsushi = Module_ThisGame.getGameObjectFromName(this.storyOsushi).GetComponent<EventScene_Character>();
 				this.eventOsushi.setOrderInLayer(20);
-				this.eventOsushi.setDirection(1);
+				this.eventOsushi.setDirection((int)DIRECTION.LEFT);
 				this.eventOsushi.setOrderInLayer(103);
 				
 				this.eventCount = 20;
@@ -109,9 +109,9 @@ public class EventScene_Stage004 : EventScene {
 				break;
 			
 			case 21:
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(4.5f, -0.2f, 0),  new Vector3(2, 2, 2), this.storyBunapi, 6, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(4.5f, -0.2f, 0),  new Vector3(2, 2, 2), this.storyBunapi, 6, (int)DIRECTION.RIGHT);
 				this.eventBunapi = Module_ThisGame.getGameObjectFromName(this.storyBunapi).GetComponent<EventScene_Character>();
-				this.eventBunapi.setDirection(0);
+				this.eventBunapi.setDirection((int)DIRECTION.RIGHT);
 				this.eventBunapi.moveEventObject(new Vector2 (-2.5f, 0.0f), 1, false, true, "isWalk");
 				// Started right after the move call, so this animation flag is applied on top of
 				// whatever the move itself sets.
@@ -192,13 +192,13 @@ public class EventScene_Stage004 : EventScene {
 				break;
 									
 			case 100:
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.9f, 0.4f, 0f), new Vector3(2, 2, 2), this.storyGonza, 4, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.9f, 0.4f, 0f), new Vector3(2, 2, 2), this.storyGonza, (int)CHARACTER_LIST.GONZA, (int)DIRECTION.RIGHT);
 				this.eventGonza = Module_ThisGame.getGameObjectFromName(this.storyGonza).GetComponent<EventScene_Character>();
-				this.eventGonza.setDirection(1);
+				this.eventGonza.setDirection((int)DIRECTION.LEFT);
 				this.eventGonza.setOrderInLayer(101);
 				this.eventGonza.moveEventObject(new Vector2 (4.0f, 0.0f), 6, true, true, "isWalk");
 				
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.0f, 0.3f, 0f), new Vector3(2, 2, 2), this.storyNezu, 5, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.0f, 0.3f, 0f), new Vector3(2, 2, 2), this.storyNezu, (int)CHARACTER_LIST.NEZU, (int)DIRECTION.RIGHT);
 				this.eventNezu = Module_ThisGame.getGameObjectFromName(this.storyNezu).GetComponent<EventScene_Character>();
 				this.eventNezu.moveEventObject(new Vector2 (4.0f, 0.0f), 6, true, true, "isWalk");
 				this.eventNezu.setOrderInLayer(102);
@@ -210,7 +210,7 @@ public class EventScene_Stage004 : EventScene {
 				break;
 							
 			case 110:
-				this.eventNezu.setDirection(1);
+				this.eventNezu.setDirection((int)DIRECTION.LEFT);
 				this.displayMessageText = "鼠吉「不好啦！　船已经走了！」";
 				this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 				this.updateMessageCount = 10;
@@ -220,7 +220,7 @@ public class EventScene_Stage004 : EventScene {
 				break;
 				
 			case 120:
-				this.eventNezu.setDirection(0);
+				this.eventNezu.setDirection((int)DIRECTION.RIGHT);
 				this.eventNezu.moveEventObject(new Vector2 (1.7f, 0.0f), 1, true, true, "isWalk");
 				this.displayMessageText = "鼠吉「看来只能游泳了！　快跳进去吧！」";
 				this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
@@ -300,7 +300,7 @@ public class EventScene_Stage004 : EventScene {
 				Module_ThisGame.createScenarioBGObject(new Vector3(-1.2f, 0, 0), "tree1", "Sprites/Ending/scene_obj4", 10, 80, new Vector3(1, 1, 1));
 				Module_ThisGame.createScenarioBGObject(new Vector3(2.8f, -0.2f, 0), "cave", "Sprites/Ending/scene_obj5", 10, 90, new Vector3(1, 1, 1));
 				
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-1.5f, 0.7f, 0f),  new Vector3(0.7f, 0.7f, 1), this.storyBush, 7, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-1.5f, 0.7f, 0f),  new Vector3(0.7f, 0.7f, 1), this.storyBush, 7, (int)DIRECTION.RIGHT);
 				this.eventBush = Module_ThisGame.getGameObjectFromName(this.storyBush).GetComponent<EventScene_Character>();
 				// Makes sure the bush starts still. Step 320 sets "isMove" to make it shake.
 				this.eventBush.resetAnimation("isMove");
@@ -316,14 +316,14 @@ public class EventScene_Stage004 : EventScene {
 				// Recreates Rumia and Osushi under the same names used at the seaside, and
 				// reassigns the fields to the new instances. The earlier objects were only faded,
 				// not removed, in step 170.
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.5f, 0.4f, 0f),  new Vector3(2, 2, 2), this.storyRumia, 0, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.5f, 0.4f, 0f),  new Vector3(2, 2, 2), this.storyRumia, (int)CHARACTER_LIST.RUMIA, (int)DIRECTION.RIGHT);
 				this.eventRumia = Module_ThisGame.getGameObjectFromName(this.storyRumia).GetComponent<EventScene_Character>();
 				this.eventRumia.setOrderInLayer(101);
 				
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-3.8f, 0.2f, -1),  new Vector3(2, 2, 2), this.storyOsushi, 2, 1);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-3.8f, 0.2f, -1),  new Vector3(2, 2, 2), this.storyOsushi, (int)CHARACTER_LIST.OSUSHI, (int)DIRECTION.LEFT);
 				this.eventOsushi = Module_ThisGame.getGameObjectFromName(this.storyOsushi).GetComponent<EventScene_Character>();
 				this.eventOsushi.setOrderInLayer(102);
-				this.eventOsushi.setDirection(1);
+				this.eventOsushi.setDirection((int)DIRECTION.LEFT);
 				
 				this.eventRumia.moveEventObject(new Vector2 (3.0f, 0.0f), 3, true, true, "isWalk");
 				this.eventOsushi.moveEventObject(new Vector2 (3.0f, 0.0f), 3, true, true, "isWalk");
@@ -354,12 +354,12 @@ public class EventScene_Stage004 : EventScene {
 				this.eventRumia.setAnimation("isReadStonePlane");
 				// Flash is drawn at order 120, above every character, and fades out in the next
 				// step.
-				Module_ThisGame.createScenarioEventCharacter(new Vector3(-2.38f, 0.3f, 0),  new Vector3(1.2f, 1.2f, 1), this.storyFlush, 8, 0);
+				Module_ThisGame.createScenarioEventCharacter(new Vector3(-2.38f, 0.3f, 0),  new Vector3(1.2f, 1.2f, 1), this.storyFlush, 8, (int)DIRECTION.RIGHT);
 				this.eventFlush = Module_ThisGame.getGameObjectFromName(this.storyFlush).GetComponent<EventScene_Character>();
 				this.eventFlush.setOrderInLayer(120);
 				
 				this.displayMessageText = "石板的光变强了。";
-				this.eventOsushi.setDirection(0);
+				this.eventOsushi.setDirection((int)DIRECTION.RIGHT);
 				this.eventOsushi.setAnimation("isBark");
 
 				this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
@@ -377,7 +377,7 @@ public class EventScene_Stage004 : EventScene {
 				this.eventRumia.moveEventObject(new Vector2 (5.0f, 0.0f), 4, true, true, "isWalk");
 				this.eventOsushi.resetAnimation("isBark");
 				this.eventOsushi.moveEventObject(new Vector2 (5.0f, 0.0f), 4, true, true, "isWalk");
-				this.eventOsushi.setDirection(1);
+				this.eventOsushi.setDirection((int)DIRECTION.LEFT);
 
 				this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 				this.updateMessageCount = 10;
@@ -401,13 +401,13 @@ public class EventScene_Stage004 : EventScene {
             case 270:
                 // Same spawn setup as step 100, except Gonza moves at speed 1 here instead of 6,
                 // and Nezu gets a different last creation argument.
-                Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.9f, 0.4f, 0f), new Vector3(2, 2, 2), this.storyGonza, 4, 0);
+                Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.9f, 0.4f, 0f), new Vector3(2, 2, 2), this.storyGonza, (int)CHARACTER_LIST.GONZA, (int)DIRECTION.RIGHT);
                 this.eventGonza = Module_ThisGame.getGameObjectFromName(this.storyGonza).GetComponent<EventScene_Character>();
 				this.eventGonza.setOrderInLayer(101);
-                this.eventGonza.setDirection(1);
+                this.eventGonza.setDirection((int)DIRECTION.LEFT);
                 this.eventGonza.moveEventObject(new Vector2 (4.0f, 0.0f), 1, true, true, "isWalk");
 
-                Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.0f, 0.2f, 0f), new Vector3(2, 2, 2), this.storyNezu, 5, 1);
+                Module_ThisGame.createScenarioEventCharacter(new Vector3(-5.0f, 0.2f, 0f), new Vector3(2, 2, 2), this.storyNezu, (int)CHARACTER_LIST.NEZU, (int)DIRECTION.LEFT);
                 this.eventNezu = Module_ThisGame.getGameObjectFromName(this.storyNezu).GetComponent<EventScene_Character>();
 				this.eventNezu.setOrderInLayer(102);
                 this.eventNezu.moveEventObject(new Vector2 (4.0f, 0.0f), 2, true, true, "isWalk");
@@ -426,7 +426,7 @@ public class EventScene_Stage004 : EventScene {
                 break;
 
             case 290:
-                this.eventNezu.setDirection(1);
+                this.eventNezu.setDirection((int)DIRECTION.LEFT);
                 this.displayMessageText = "鼠吉「刚才被鲨鱼咬住尾巴的时候真是太险了！」";
                 this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
                 this.updateMessageCount = 10;
@@ -435,7 +435,7 @@ public class EventScene_Stage004 : EventScene {
                 break;
                 
             case 300:
-                this.eventNezu.setDirection(0);
+                this.eventNezu.setDirection((int)DIRECTION.RIGHT);
                 this.displayMessageText = "鼠吉「话说回来、这遗迹看起来让人毛骨悚然啊。\n　　　貌似会有妖怪……。」";
                 this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
                 this.updateMessageCount = 10;
@@ -445,7 +445,7 @@ public class EventScene_Stage004 : EventScene {
                 break;
                 
             case 310:
-                this.eventNezu.setDirection(1);
+                this.eventNezu.setDirection((int)DIRECTION.LEFT);
                 this.displayMessageText = "权左「不用担心！\n　　　　有我权左大人在、妖怪什么的还不是小菜一碟！」";
                 this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
                 this.updateMessageCount = 10;
@@ -471,7 +471,7 @@ public class EventScene_Stage004 : EventScene {
                 
             case 330:
                 this.eventGonza.moveEventObject(new Vector2 (1.0f, 0.0f), 6, false, false, "isWalk");
-                this.eventNezu.setDirection(1);
+                this.eventNezu.setDirection((int)DIRECTION.LEFT);
                 this.eventNezu.moveEventObject(new Vector2 (0.2f, 0.0f), 5, false, false, "isWalk");
                 
                 this.waitTime = 40;
@@ -479,7 +479,7 @@ public class EventScene_Stage004 : EventScene {
                 break;
                 
             case 340:
-                this.eventGonza.setDirection(0);
+                this.eventGonza.setDirection((int)DIRECTION.RIGHT);
                 
                 this.waitTime = 30;
                 this.eventCount = 350;
@@ -510,7 +510,7 @@ public class EventScene_Stage004 : EventScene {
 
             case 380:
                 this.displayMessageText = "权左「快跑—————！」";
-                this.eventGonza.setDirection(1);
+                this.eventGonza.setDirection((int)DIRECTION.LEFT);
                 this.eventGonza.moveEventObject(new Vector2 (5.5f, 0.0f), 6, true, true, "isWalk");
                 this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
                 this.updateMessageCount = 10;
@@ -520,7 +520,7 @@ public class EventScene_Stage004 : EventScene {
 
             case 390:
                 this.displayMessageText = "鼠吉「噫———！」";
-                this.eventNezu.setDirection(0);
+                this.eventNezu.setDirection((int)DIRECTION.RIGHT);
                 this.eventNezu.moveEventObject(new Vector2 (5.5f, 0.0f), 6, true, true, "isWalk");
                 this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
                 this.updateMessageCount = 10;
@@ -539,9 +539,9 @@ public class EventScene_Stage004 : EventScene {
             case 410:
                 // Placed 0.22 higher than the bush at y 0.7, with order 99, one below the bush's
                 // 100, so Bunapi is drawn behind the bush and appears to step out from it.
-                Module_ThisGame.createScenarioEventCharacter(new Vector3(-1.5f, 0.7f + 0.22f, 0),  new Vector3(2, 2, 2), this.storyBunapi, 1, 1);
+                Module_ThisGame.createScenarioEventCharacter(new Vector3(-1.5f, 0.7f + 0.22f, 0),  new Vector3(2, 2, 2), this.storyBunapi, 1, (int)DIRECTION.LEFT);
                 this.eventBunapi = Module_ThisGame.getGameObjectFromName(this.storyBunapi).GetComponent<EventScene_Character>();
-                this.eventBunapi.setDirection(1);
+                this.eventBunapi.setDirection((int)DIRECTION.LEFT);
 				this.eventBunapi.setOrderInLayer(99);
 
 				// Stops the bush shaking at the moment Bunapi appears.

@@ -134,16 +134,16 @@ public class EventScene_Stage006 : EventScene {
 
 		case 180:
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-3.6f,0.1f,0f),new Vector3(2f,2f,2f),storyRumia,0,0);
+				(new Vector3(-3.6f,0.1f,0f),new Vector3(2f,2f,2f),storyRumia,(int)CHARACTER_LIST.RUMIA,(int)DIRECTION.RIGHT);
 			eventRumia = Module_ThisGame.getGameObjectFromName(storyRumia).GetComponent<EventScene_Character>();
 			eventRumia.setOrderInLayer(122);
 			
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-1.9f,-0.3f,-1f),new Vector3(2f,2f,2f),storyOsushi,2,1);
+				(new Vector3(-1.9f,-0.3f,-1f),new Vector3(2f,2f,2f),storyOsushi,(int)CHARACTER_LIST.OSUSHI,(int)DIRECTION.LEFT);
 			eventOsushi = Module_ThisGame.getGameObjectFromName(storyOsushi).GetComponent<EventScene_Character>();
 		        // Sorting order is set twice; the call with 123 comes last.
 		        eventOsushi.setOrderInLayer(20);
-		        eventOsushi.setDirection(1);
+		        eventOsushi.setDirection((int)DIRECTION.LEFT);
 			eventOsushi.setOrderInLayer(123);
 
 			this.eventCount ++;
@@ -162,7 +162,7 @@ public class EventScene_Stage006 : EventScene {
 			this.displayMessageText = "宝物堆成的山啊———！";
 			this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 			this.updateMessageCount = 10;
-			eventOsushi.setDirection(0);
+			eventOsushi.setDirection((int)DIRECTION.RIGHT);
 			this.eventCount++;
 			this.waitTime = 10;
 			break;
@@ -198,7 +198,7 @@ public class EventScene_Stage006 : EventScene {
 			break;
 		
 		case 186:
-			eventRumia.setDirection(1);
+			eventRumia.setDirection((int)DIRECTION.LEFT);
 			this.waitTime = 20;
 			this.eventCount = 190;		
 			break;
@@ -207,15 +207,15 @@ public class EventScene_Stage006 : EventScene {
 			Module_ThisGame.audioBGM_Play("debu",0.3f);	// bgmの再生
 		
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-5.9f,0.4f,0f),new Vector3(2f,2f,2f),storyGonza,4,0);
+				(new Vector3(-5.9f,0.4f,0f),new Vector3(2f,2f,2f),storyGonza,(int)CHARACTER_LIST.GONZA,(int)DIRECTION.RIGHT);
 			eventGonza = Module_ThisGame.getGameObjectFromName(storyGonza).GetComponent<EventScene_Character>();
 			eventGonza.setOrderInLayer(120);
-			eventGonza.setDirection(1);
+			eventGonza.setDirection((int)DIRECTION.LEFT);
 			eventGonza.moveEventObject(new Vector2(5f,0f),5,true,true,"isWalk");
 
 			
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-6.4f,0.2f,0f),new Vector3(2f,2f,2f),storyNezu,5,1);
+				(new Vector3(-6.4f,0.2f,0f),new Vector3(2f,2f,2f),storyNezu,(int)CHARACTER_LIST.NEZU,(int)DIRECTION.LEFT);
 			eventNezu = Module_ThisGame.getGameObjectFromName(storyNezu).GetComponent<EventScene_Character>();
 			eventNezu.setOrderInLayer(121);
 			eventNezu.moveEventObject(new Vector2(5f,0f),5,true,true,"isWalk");
@@ -225,7 +225,7 @@ public class EventScene_Stage006 : EventScene {
 			break;
 			
 		case 200:
-			eventRumia.setDirection(0);
+			eventRumia.setDirection((int)DIRECTION.RIGHT);
 			
 			eventGonza.moveEventObject(new Vector2(1.2f,0.6f),5,true,true,"isWalk");
 			eventNezu.moveEventObject(new Vector2(1f,0.8f),5,true,true,"isWalk");
@@ -235,7 +235,7 @@ public class EventScene_Stage006 : EventScene {
 			break;
 			
 		case 210:
-			eventGonza.setDirection(0);
+			eventGonza.setDirection((int)DIRECTION.RIGHT);
 			this.waitTime = 10;
 			this.eventCount = 220;		
 			break;
@@ -275,7 +275,7 @@ public class EventScene_Stage006 : EventScene {
 			
 			
 		case 250:
-			this.eventNezu.setDirection(1);
+			this.eventNezu.setDirection((int)DIRECTION.LEFT);
 			// No waitTime is set here or at 251. The countdown has already reached 0, so 251 and
 			// 260 each run on the very next tick.
 			this.eventCount ++;	
@@ -291,7 +291,7 @@ public class EventScene_Stage006 : EventScene {
 			Module_ThisGame.audioBGM_Play("NONE",0.3f);	// bgmの再生
 		
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(0f,1.5f,0f),new Vector3(1f,1f,1f),storyFlush,8,0);
+				(new Vector3(0f,1.5f,0f),new Vector3(1f,1f,1f),storyFlush,8,(int)DIRECTION.RIGHT);
 			eventFlush = Module_ThisGame.getGameObjectFromName(storyFlush).GetComponent<EventScene_Character>();
 			eventFlush.setOrderInLayer(120);
 
@@ -340,8 +340,8 @@ public class EventScene_Stage006 : EventScene {
 			this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 			this.updateMessageCount = 10;
 			
-			eventNezu.setDirection(0);
-			eventGonza.setDirection(1);
+			eventNezu.setDirection((int)DIRECTION.RIGHT);
+			eventGonza.setDirection((int)DIRECTION.LEFT);
 			
 			eventNezu.moveEventObject(new Vector2(1f,-0.9f),5,true,true,"isWalk");
 			eventGonza.moveEventObject(new Vector2(1f,-0.9f),5,true,true,"isWalk");
@@ -352,8 +352,8 @@ public class EventScene_Stage006 : EventScene {
 			
 			// 向きの変更とかも
 		case 300:
-			this.eventNezu.setDirection(1);
-			this.eventGonza.setDirection(0);
+			this.eventNezu.setDirection((int)DIRECTION.LEFT);
+			this.eventGonza.setDirection((int)DIRECTION.RIGHT);
 
 			this.waitTime = 10;
 			this.eventCount = 310;
@@ -372,25 +372,25 @@ public class EventScene_Stage006 : EventScene {
 			
 			
 		case 320:
-			eventRumia.setDirection(1);
-			eventOsushi.setDirection(0);
+			eventRumia.setDirection((int)DIRECTION.LEFT);
+			eventOsushi.setDirection((int)DIRECTION.RIGHT);
 			
 			this.displayMessageText = "啊、熊先生！　是来救我的吗！";
 			this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 			this.updateMessageCount = 10;
 
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-2.7f,0.2f,0f),new Vector3(2f,2f,1f),storyKuma,9,0);
+				(new Vector3(-2.7f,0.2f,0f),new Vector3(2f,2f,1f),storyKuma,9,(int)DIRECTION.RIGHT);
 
 			eventKuma = Module_ThisGame.getGameObjectFromName(storyKuma).GetComponent<EventScene_Character>();
-			eventKuma.setDirection(1);
+			eventKuma.setDirection((int)DIRECTION.LEFT);
 			eventKuma.setOrderInLayer(120);
 
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-3.4f,0.4f,0f),new Vector3(2f,2f,1f),storyBunapi,1,0);
+				(new Vector3(-3.4f,0.4f,0f),new Vector3(2f,2f,1f),storyBunapi,1,(int)DIRECTION.RIGHT);
 
 			eventBuapi = Module_ThisGame.getGameObjectFromName(storyBunapi).GetComponent<EventScene_Character>();
-			eventBuapi.setDirection(1);
+			eventBuapi.setDirection((int)DIRECTION.LEFT);
 			eventBuapi.setOrderInLayer(119);
 			
 			this.eventCount = 330;
@@ -413,8 +413,8 @@ public class EventScene_Stage006 : EventScene {
 
 			
 		case 350:
-			eventKuma.setDirection(0);
-			eventBuapi.setDirection(0);
+			eventKuma.setDirection((int)DIRECTION.RIGHT);
+			eventBuapi.setDirection((int)DIRECTION.RIGHT);
 			
 			eventBuapi.moveEventObject(new Vector2(-10f,0f),6,true,true,"isWalk");
 			
@@ -529,28 +529,28 @@ public class EventScene_Stage006 : EventScene {
 
 			// ぶんぴーズ1
 			Module_ThisGame.createScenarioEventCharacter 
-			(new Vector3(-0.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies1,1,0);
+			(new Vector3(-0.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies1,1,(int)DIRECTION.RIGHT);
 			eventBuapies1 = Module_ThisGame.getGameObjectFromName(storyBunapies1).GetComponent<EventScene_Character>();
 			eventBuapies1.setOrderInLayer (122);
-			eventBuapies1.setDirection (1);
+			eventBuapies1.setDirection ((int)DIRECTION.LEFT);
 			eventBuapies1.setAnimation ("isRotate");
 
 
 			// ぶんぴーズ2
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-1.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies2,1,0);
+				(new Vector3(-1.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies2,1,(int)DIRECTION.RIGHT);
 			eventBuapies2 = Module_ThisGame.getGameObjectFromName(storyBunapies2).GetComponent<EventScene_Character>();
 			eventBuapies2.setOrderInLayer (122);
-			eventBuapies2.setDirection (1);
+			eventBuapies2.setDirection ((int)DIRECTION.LEFT);
 			eventBuapies2.setAnimation ("isRotate");
 
 			// ぶんぴーズ3
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-2.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies3,1,0);
+				(new Vector3(-2.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies3,1,(int)DIRECTION.RIGHT);
 			eventBuapies3 = Module_ThisGame.getGameObjectFromName(storyBunapies3).GetComponent<EventScene_Character>();
 			eventBuapies3.setOrderInLayer (122);
 			eventBuapies3.setAnimation ("isRotate");
-			eventBuapies3.setDirection (0);
+			eventBuapies3.setDirection ((int)DIRECTION.RIGHT);
 
 
 			this.eventCount = 430;
@@ -563,19 +563,19 @@ public class EventScene_Stage006 : EventScene {
 			// Recreates Rumia and Osushi under the same names after the fade-out at 370. The
 			// fields are reassigned to whatever the lookup returns now.
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(3.7f,0.2f,0f),new Vector3(2f,2f,1f),storyRumia,0,0);
+				(new Vector3(3.7f,0.2f,0f),new Vector3(2f,2f,1f),storyRumia,(int)CHARACTER_LIST.RUMIA,(int)DIRECTION.RIGHT);
 
 			eventRumia = Module_ThisGame.getGameObjectFromName(storyRumia).GetComponent<EventScene_Character>();
 			
-			eventRumia.setDirection(1);
+			eventRumia.setDirection((int)DIRECTION.LEFT);
 			eventRumia.setOrderInLayer(120);
 			eventRumia.moveEventObject(new Vector2(-3f,0f),5,true,true,"isWalk");
 			
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(4.2f,-0.2f,0f),new Vector3(2f,2f,1f),storyOsushi,2,0);
+				(new Vector3(4.2f,-0.2f,0f),new Vector3(2f,2f,1f),storyOsushi,(int)CHARACTER_LIST.OSUSHI,(int)DIRECTION.RIGHT);
 			eventOsushi = Module_ThisGame.getGameObjectFromName(storyOsushi).GetComponent<EventScene_Character>();
 			
-			eventOsushi.setDirection(0);
+			eventOsushi.setDirection((int)DIRECTION.RIGHT);
 			eventOsushi.setOrderInLayer(122);
 			eventOsushi.moveEventObject(new Vector2(-3f,0f),5,true,true,"isWalk");
 			
@@ -597,10 +597,10 @@ public class EventScene_Stage006 : EventScene {
 			eventBuapies1.setAnimation("isWaveHand");
 		
 			Module_ThisGame.createScenarioEventCharacter 
-			(new Vector3(-0.2f,-0.2f,0f),new Vector3(2f,2f,1f),storyBox,10,0);
+			(new Vector3(-0.2f,-0.2f,0f),new Vector3(2f,2f,1f),storyBox,10,(int)DIRECTION.RIGHT);
 		
 			eventBox = Module_ThisGame.getGameObjectFromName(storyBox).GetComponent<EventScene_Character>();
-			eventBox.setDirection(1);
+			eventBox.setDirection((int)DIRECTION.LEFT);
 			eventBox.setOrderInLayer(120);
 
 			this.eventCount ++;
@@ -651,7 +651,7 @@ public class EventScene_Stage006 : EventScene {
 			this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 			this.updateMessageCount = 10;
 			
-			eventRumia.setDirection(0);
+			eventRumia.setDirection((int)DIRECTION.RIGHT);
 			eventOsushi.moveEventObject(new Vector2(-0.3f,0f),1,true,true,"isWalk");
 			eventOsushi.setAnimation("isNeckWait");
 			
@@ -664,7 +664,7 @@ public class EventScene_Stage006 : EventScene {
 			this.clickWaitTime = Module_ThisGame.calcDisplayTime(this.displayMessageText, 2);
 			this.updateMessageCount = 10;
 
-			eventRumia.setDirection(0);
+			eventRumia.setDirection((int)DIRECTION.RIGHT);
 			this.eventCount = 480;
 			this.waitTime = 30;
 			break;
@@ -697,16 +697,16 @@ public class EventScene_Stage006 : EventScene {
 			// Gonza and Nezu are created again at new positions, with the same names as at step
 			// 190.
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(0.8f,0.4f,0f),new Vector3(2f,2f,2f),storyGonza,4,0);
+				(new Vector3(0.8f,0.4f,0f),new Vector3(2f,2f,2f),storyGonza,(int)CHARACTER_LIST.GONZA,(int)DIRECTION.RIGHT);
 			eventGonza = Module_ThisGame.getGameObjectFromName(storyGonza).GetComponent<EventScene_Character>();
 			eventGonza.setOrderInLayer(120);
-			eventGonza.setDirection(0);
+			eventGonza.setDirection((int)DIRECTION.RIGHT);
 
 			Module_ThisGame.createScenarioEventCharacter 
-				(new Vector3(-0.9f,0.4f,0f),new Vector3(2f,2f,2f),storyNezu,5,1);
+				(new Vector3(-0.9f,0.4f,0f),new Vector3(2f,2f,2f),storyNezu,(int)CHARACTER_LIST.NEZU,(int)DIRECTION.LEFT);
 			eventNezu = Module_ThisGame.getGameObjectFromName(storyNezu).GetComponent<EventScene_Character>();
 			eventNezu.setOrderInLayer(121);
-			eventNezu.setDirection(0);
+			eventNezu.setDirection((int)DIRECTION.RIGHT);
 			
 			this.waitTime = 40;
 			this.eventCount = 510;
@@ -762,7 +762,7 @@ public class EventScene_Stage006 : EventScene {
 			this.updateMessageCount = 10;
 			this.eventCount = 540;
 			this.waitTime = 10;
-			eventGonza.setDirection(1);
+			eventGonza.setDirection((int)DIRECTION.LEFT);
 			eventGonza.moveEventObject(new Vector2(10f,0f),5,true,true,"isWalk");
 
 			break;

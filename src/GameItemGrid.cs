@@ -22,7 +22,7 @@ public class GameItemGrid : MonoBehaviour {
 	
 	void FixedUpdate()
 	{
-		if (ThisGameGlobal.rumiaScene != 1) {
+		if (ThisGameGlobal.rumiaScene != (int)ThisGameGlobal.SCENE.START) {
 			return;
 		}
 		if (ThisGameGlobal.isSelectionObject == null) {

@@ -120,7 +120,7 @@ public class SelectMap_update : MonoBehaviour {
             else
             {
                 //救出シーンからではない場合のみステージにいく
-                if (ThisGameGlobal.rumiaScene != 1)
+                if (ThisGameGlobal.rumiaScene != (int)ThisGameGlobal.SCENE.START)
                 {
                     ThisGameGlobal.stageSelect_stagePattern = 1;
                     ThisGameGlobal.stageSelect_stagenum = mapType;

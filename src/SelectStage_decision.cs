@@ -127,7 +127,7 @@ public class SelectStage_decision : ButtonCommon {
 		// frame it is requested. The stage object is looked up by name here.
 		case 1:
 			//	ステージ移動後の 処理
-			ThisGameGlobal.rumiaScene = 1;
+			ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
 			Transform stageObjTrsf = Module_ThisGame.getTransformFromName (StageControl.getStageName (stageNum));
 			Transform trsf = stageObjTrsf.GetComponent<Transform> ();
 			trsf.position = new Vector3 (0, 0, 1.0f);

@@ -17,8 +17,8 @@ public class StageMain : MonoBehaviour
     /// </summary>
     private SpriteRenderer[] sprForOpacity = new SpriteRenderer[324];
     /// <summary>
-    /// Ticks to wait before the first tip once rumiaScene is 2. With 120 the first tip appears on
-    /// the 121st tick of that phase.
+    /// Ticks to wait before the first tip once rumiaScene is STAGE. With 120 the first tip appears
+    /// on the 121st tick of that phase.
     /// </summary>
     private int messageDisplayCount = 120;
     
@@ -51,9 +51,9 @@ public class StageMain : MonoBehaviour
 	        SpriteRenderer sr = Module_ThisGame.getSpriteRendererFromName("Stage_BackGround");
 	        sr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/bg5");
 	    }
-        // updateMessages only runs while rumiaScene is 2, so setting 1 here holds the tips back
-        // until it is changed to 2.
-        ThisGameGlobal.rumiaScene = 1;
+        // updateMessages only runs while rumiaScene is STAGE, so setting START here holds the tips
+        // back until it is changed to STAGE.
+        ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
 
         // ステージごとの固有情報の初期化
         Debug.Log("StageMain:" + ThisGameGlobal.rumiaStageNum);
@@ -237,14 +237,14 @@ public class StageMain : MonoBehaviour
     public void updateMessages()
     {
         // 定常状態かどうか
-        if (ThisGameGlobal.rumiaScene != 2)
+        if (ThisGameGlobal.rumiaScene != (int)ThisGameGlobal.SCENE.STAGE)
             return;
 
         // 一定間隔でメッセージ表示タイミングをずらす
         if (this.messageDisplayCount > 0)
         {
-            // The countdown only runs while rumiaScene is 2, so the initial 120-tick wait starts
-            // when that phase begins, not at stage start.
+            // The countdown only runs while rumiaScene is STAGE, so the initial 120-tick wait
+            // starts when that phase begins, not at stage start.
             this.messageDisplayCount--;
             return;
         }

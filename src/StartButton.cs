@@ -29,14 +29,14 @@ public class StartButton : ButtonCommon {
 		// Acts only on the first tick of a press; isPushed then stays true, so the stage setup
 		// runs once.
 		if(isPushing && !isPushed){
-			// When the previous scene was 1 the press is dropped and both flags are cleared, so a
+			// When the previous scene was START the press is dropped and both flags are cleared, so a
 			// later press can still start the stage.
-			if( ThisGameGlobal.rumiaScenePrev == 1 ){
+			if( ThisGameGlobal.rumiaScenePrev == (int)ThisGameGlobal.SCENE.START ){
 				isPushing = false;
 				isPushed  = false;
 			}else{
 				//ステージ１開始時の設定
-				ThisGameGlobal.rumiaScene = 2;
+				ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.STAGE;
 			
 				///タイマーの起動
 				Timer_update.startTimer(Timer_update.latestTime);
