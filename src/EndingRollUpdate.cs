@@ -90,11 +90,10 @@ public class EndingRollUpdate : MonoBehaviour
     public void imvisibleRolls()
     {
         //スタッフロールをインビジブルする;
-        int num = 0;
         // Hides only the first three renderers found, in hierarchy order.
-        for (num = 0; num < 3; num++)
+        for (int i = 0; i < 3; i++)
         {
-            sprs[num].color = new Color(1, 1, 1, 0);
+            sprs[i].color = new Color(1, 1, 1, 0);
         }
 
         setWindowPosition();

@@ -110,16 +110,13 @@ public class EndingScene : MonoBehaviour
         ControlRumia.resetAction();
         ThisGameGlobal.isFaled = 0;
 
-        GameObject BattleMainCamera;
-        BattleMainCamera = Module_ThisGame.getGameObjectFromName("Ending_Main Camera");
-        Destroy(BattleMainCamera);
+        GameObject EndingMainCamera = Module_ThisGame.getGameObjectFromName("Ending_Main Camera");
+        Destroy(EndingMainCamera);
 
-        GameObject mainObj;
-        mainObj = Module_ThisGame.getGameObjectFromName("SceneEnding_Roll");
+        GameObject mainObj = Module_ThisGame.getGameObjectFromName("SceneEnding_Roll");
         Destroy(mainObj);
 
-        GameObject backGroundObj;
-        backGroundObj = Module_ThisGame.getGameObjectFromName("GameScene_EndingStage");
+        GameObject backGroundObj = Module_ThisGame.getGameObjectFromName("GameScene_EndingStage");
         Destroy(backGroundObj);
 
     }
@@ -132,16 +129,13 @@ public class EndingScene : MonoBehaviour
         ControlRumia.resetAction();
         ThisGameGlobal.isFaled = 0;
 
-        GameObject EndingMainCamera;
-        EndingMainCamera = Module_ThisGame.getGameObjectFromName("Ending_Main Camera");
+        GameObject EndingMainCamera = Module_ThisGame.getGameObjectFromName("Ending_Main Camera");
         Destroy(EndingMainCamera);
 
-        GameObject mainObj;
-        mainObj = Module_ThisGame.getGameObjectFromName("SceneEnding_Roll");
+        GameObject mainObj = Module_ThisGame.getGameObjectFromName("SceneEnding_Roll");
         Destroy(mainObj);
 
-        GameObject backGroundObj;
-        backGroundObj = Module_ThisGame.getGameObjectFromName("GameScene_EndingStage");
+        GameObject backGroundObj = Module_ThisGame.getGameObjectFromName("GameScene_EndingStage");
         Destroy(backGroundObj);
     }
 

@@ -62,7 +62,7 @@ public class EventScene_Character : MonoBehaviour {
 		}
 		eventAutoMoveWaitCount = 0;
 
-		Vector2 tfPosition = (Vector2)tf.position;
+		Vector2 tfPosition = tf.position;
 		
 		// Example: offset (1,0) at speed 3 steps 0.035 at a time; after 28 steps 0.02 remains,
 		// which is under one step, so the move ends having covered 0.98 in about 56 ticks.
@@ -95,7 +95,7 @@ public class EventScene_Character : MonoBehaviour {
 				}
 				tfPosition.y += tempMoveSpeed;
 			}
-			eventAutoMoveTf.position = (Vector3)tfPosition;
+			eventAutoMoveTf.position = tfPosition;
 		} else {
 			// Arrival: isMoving turns false, the animation bool set by moveEventObject is cleared,
 			// and setDirection works again.
@@ -118,7 +118,7 @@ public class EventScene_Character : MonoBehaviour {
 		Color color = spr.color;
 		// Alpha rises 0.06 per tick from 0, reaching 1.02 on the 18th tick and 1.14 on the 20th.
 		int currentTime = 20 - fadeInTime;
-		color.a = (0.06f) * currentTime;
+		color.a = 0.06f * currentTime;
 		spr.color = color;
 		fadeInTime = fadeInTime - 1;
 	}
@@ -134,7 +134,7 @@ public class EventScene_Character : MonoBehaviour {
 		// Alpha falls 0.05 per tick from 1; the 20th tick writes 0.05 and then destroys the
 		// object.
 		int currentTime = 20 - fadeOutTime;
-		color.a = 1f - (0.05f) * currentTime;
+		color.a = 1f - 0.05f * currentTime;
 		spr.color = color;
 		fadeOutTime = fadeOutTime - 1;
 		
@@ -158,40 +158,40 @@ public class EventScene_Character : MonoBehaviour {
 		float result = 0f;
 		switch (_speedType) {
 			case 1:
-				result = (0.025f);
+				result = 0.025f;
 				break;
 			case 2:
-				result = (0.03f);
+				result = 0.03f;
 				break;
 			case 3:
-				result = (0.035f);
+				result = 0.035f;
 				break;
 			case 4:
-				result = (0.05f);
+				result = 0.05f;
 				break;
 			case 5:
-				result = (0.065f);
+				result = 0.065f;
 				break;
 			case 6:
-				result = (0.08f);
+				result = 0.08f;
 				break;
 			case 7:
-				result = (0.095f);
+				result = 0.095f;
 				break;
 			case 8:
-				result = (0.11f);
+				result = 0.11f;
 				break;
 			case 9:
-				result = (0.125f);
+				result = 0.125f;
 				break;
 			case 10:
-				result = (0.14f);
+				result = 0.14f;
 				break;
 			case 100:
-				result = (0.3f);
+				result = 0.3f;
 				break;
 			default:
-				result = (0f);
+				result = 0f;
 				break;
 		}
 		return result;

@@ -14,9 +14,9 @@ public class EventScene_DotMove : MonoBehaviour {
 		cashPosition = transform.localPosition;
 		// Snaps to whole local units for drawing; RoundToInt sends halves to even (2.5 → 2).
 		transform.localPosition = new Vector3(
-			(float)Mathf.RoundToInt(cashPosition.x),
-			(float)Mathf.RoundToInt(cashPosition.y),
-			(float)Mathf.RoundToInt(cashPosition.z)
+			Mathf.RoundToInt(cashPosition.x),
+			Mathf.RoundToInt(cashPosition.y),
+			Mathf.RoundToInt(cashPosition.z)
 			);
 	}
 	

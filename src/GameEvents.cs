@@ -7,10 +7,8 @@ public class GameEvents : MonoBehaviour {
 	
 	public static void doButtons(string _objectName) {
 		//文字列から「_Button」を削除する
-		string tmpName = _objectName;
 		// The name is read as a 17-character prefix, one separator character, then the circle name
 		// from index 18, so a name shorter than 18 characters throws.
-		tmpName = tmpName.Substring(0,17);
 		string circleObjcetName = _objectName.Substring(18,_objectName.Length-18);
 		doExecuteMagicCircleButton(circleObjcetName);
 	}
@@ -46,8 +44,7 @@ public class GameEvents : MonoBehaviour {
 		Rumiaが投げた木箱の状態を操作する
 		_objectName : Rumiaが投げた木箱のオブジェクト名
 		**************************************/
-		string itemBoxName = _objectName;
-		GameObject itemBoxGObj = Module_ThisGame.getGameObjectFromName(itemBoxName);
+		GameObject itemBoxGObj = Module_ThisGame.getGameObjectFromName(_objectName);
 		//位置を移動
 		Transform tf = itemBoxGObj.GetComponent<Transform>();
 		// Assigning a Vector2 sets z to 0, so the box ends up at (10, -10, 0).

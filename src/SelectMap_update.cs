@@ -302,7 +302,6 @@ public class SelectMap_update : MonoBehaviour {
     {
         int id = 0;
         int num = 0;
-        int f;
         switch (_stageNum)
         {
             case 0:
@@ -336,15 +335,13 @@ public class SelectMap_update : MonoBehaviour {
         // 分
         spr = sprParameters[3];
         // id is in seconds, e.g. 125 gives minute 2, tens digit 0, and ones digit 5.
-        f = id / 60;
-        num = Mathf.FloorToInt(Mathf.Floor(f));
+        num = id / 60;
         spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/" + _numberObjectName,
             _numberObjectName + "_" + num);
 
         // 秒の10の位
         spr = sprParameters[5];
-        f = id % 60 / 10;
-        num = Mathf.FloorToInt(Mathf.Floor(f));
+        num = id % 60 / 10;
         spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/" + _numberObjectName,
             _numberObjectName + "_" + num);
 
@@ -352,8 +349,7 @@ public class SelectMap_update : MonoBehaviour {
         spr = sprParameters[6];
         // This uses id % 10, which matches the ones digit of the seconds because 60 is a multiple
         // of 10.
-        f = id % 10;
-        num = f;
+        num = id % 10;
         spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/" + _numberObjectName,
             _numberObjectName + "_" + num);
     }
@@ -364,10 +360,7 @@ public class SelectMap_update : MonoBehaviour {
     /// <param name="_visible"></param>
     public void setVisibleSprites(bool _visible = true, bool _visibleAnim = false)
     {
-        int i = 0;
-        int mx = sprParameters.Length;
-
-        for (i = 0; i < mx; i++)
+        for (int i = 0; i < sprParameters.Length; i++)
         {
             if (sprParameters[i] != null)
             {

@@ -107,8 +107,6 @@ public class SelectStage_decision : ButtonCommon {
 		case 39:
 			//	選択音 
 			Module_ThisGame.audioSE_Play("b_062","SE");
-			Vector2 tfPos;
-			tfPos = tf.position;
 			CameraUpdate.setUpdateZoom (30, 0.05f, tf.position.x, tf.position.y);
 			break;
 		case 25:
@@ -129,8 +127,7 @@ public class SelectStage_decision : ButtonCommon {
 			//	ステージ移動後の 処理
 			ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
 			Transform stageObjTrsf = Module_ThisGame.getTransformFromName (StageControl.getStageName (stageNum));
-			Transform trsf = stageObjTrsf.GetComponent<Transform> ();
-			trsf.position = new Vector3 (0, 0, 1.0f);
+			stageObjTrsf.position = new Vector3 (0, 0, 1.0f);
 			//	不要オブジェクトの 消去
 			GameObject SceneObj01 = Module_ThisGame.getGameObjectFromName("StageSelection_pre");
 			Destroy(SceneObj01);		//	選択ロゴ BG

@@ -45,8 +45,7 @@ public class SelectStage_select : ButtonCommon {
 			// stageType picks the thumbnail (1 to 5) and localNumber the highlighted button (0 to
 			// 4).
 			StageSelectionScript.changeThumbnail (stageType);
-			var StageSelectionScript2 = Module_ThisGame.getGameObjectFromName ("StageSelection_pre").GetComponent<SelectStage> ();
-			StageSelectionScript2.setStageClearedUnCleared (localNumber);
+			StageSelectionScript.setStageClearedUnCleared (localNumber);
 			// Blocks input on this button for the next 20 frames.
 			waitTime = 20;
 			isPushing = false;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class StartButton : ButtonCommon {
 	void Start () {
-		gObj = base.gameObject;
+		gObj = gameObject;
 		spr = GetComponent<SpriteRenderer>();
 		tf = GetComponent<Transform>();
 		//パワーバルーンの表示が有効化
