@@ -41,9 +41,9 @@ public class CloseMenu : ButtonCommon
         isPushing = checkPushed();
         if(isPushing && !isPushed)
         {
-            // While isFaled is non-zero the click is ignored, and isPushed stays false so a later
+            // While isFailed is non-zero the click is ignored, and isPushed stays false so a later
             // click can still close the menu.
-            if(ThisGameGlobal.isFaled != 0)
+            if(ThisGameGlobal.isFailed != 0)
                 return;
 
             // Restores the scene saved by OpenMenu, then marks the saved value as empty with -1.

@@ -87,7 +87,7 @@ public class EndingRollUpdate : MonoBehaviour
 
     }
 
-    public void imvisibleRolls()
+    public void invisibleRolls()
     {
         //スタッフロールをインビジブルする;
         // Hides only the first three renderers found, in hierarchy order.

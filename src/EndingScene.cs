@@ -108,7 +108,7 @@ public class EndingScene : MonoBehaviour
     {
         Application.LoadLevelAdditive("title");
         ControlRumia.resetAction();
-        ThisGameGlobal.isFaled = 0;
+        ThisGameGlobal.isFailed = 0;
 
         GameObject EndingMainCamera = Module_ThisGame.getGameObjectFromName("Ending_Main Camera");
         Destroy(EndingMainCamera);
@@ -127,7 +127,7 @@ public class EndingScene : MonoBehaviour
         // the scene.
         Application.LoadLevelAdditive("selectMap");
         ControlRumia.resetAction();
-        ThisGameGlobal.isFaled = 0;
+        ThisGameGlobal.isFailed = 0;
 
         GameObject EndingMainCamera = Module_ThisGame.getGameObjectFromName("Ending_Main Camera");
         Destroy(EndingMainCamera);

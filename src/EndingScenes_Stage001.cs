@@ -36,7 +36,7 @@ public class EndingScenes_Stage001 : EndingScene
 
             if (_endingRollUpdate)
             {
-                _endingRollUpdate.imvisibleRolls();
+                _endingRollUpdate.invisibleRolls();
                 rollVisible = true;
             }
 

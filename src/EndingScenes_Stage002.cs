@@ -34,7 +34,7 @@ public class EndingScenes_Stage002 : EndingScene
 
             if (_endingRollUpdate)
             {
-                _endingRollUpdate.imvisibleRolls();
+                _endingRollUpdate.invisibleRolls();
                 rollVisible = true;
             }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EventScene_DotMove : MonoBehaviour {
 	
-	private Vector3 cashPosition;
+	private Vector3 cachePosition;
 
 	// Use this for initialization
 	void Start () {
@@ -11,17 +11,17 @@ public class EventScene_DotMove : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		cashPosition = transform.localPosition;
+		cachePosition = transform.localPosition;
 		// Snaps to whole local units for drawing; RoundToInt sends halves to even (2.5 → 2).
 		transform.localPosition = new Vector3(
-			Mathf.RoundToInt(cashPosition.x),
-			Mathf.RoundToInt(cashPosition.y),
-			Mathf.RoundToInt(cashPosition.z)
+			Mathf.RoundToInt(cachePosition.x),
+			Mathf.RoundToInt(cachePosition.y),
+			Mathf.RoundToInt(cachePosition.z)
 			);
 	}
 	
 	void OnRenderObject() {
 		// Restores the unrounded position after rendering.
-		transform.localPosition = cashPosition;
+		transform.localPosition = cachePosition;
 	}
 }

@@ -71,8 +71,8 @@ public class EventScene_Stage004 : EventScene {
 		Debug.Log("event :" + eventCount);
 		switch(this.eventCount){
 			case 0:
-				Module_ThisGame.getSpriteRendererFromName("op_bg").sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Opening/scene_bg2");
-				Module_ThisGame.getSpriteRendererFromName("scene_mask1").sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/scene_mask2");
+				Module_ThisGame.getSpriteRendererFromName("op_bg").sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Opening/scene_bg2");
+				Module_ThisGame.getSpriteRendererFromName("scene_mask1").sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/scene_mask2");
 
 
 				Module_ThisGame.createScenarioBGObject(new Vector3(-2.35f, 0.5f, 0), "tree1", "Sprites/Ending/scene_obj1", 10, 100);
@@ -290,8 +290,8 @@ public class EventScene_Stage004 : EventScene {
 				
 			case 180:
 				//背景を変更
-				Module_ThisGame.getSpriteRendererFromName("op_bg").sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Opening/scene_bg1");
-				Module_ThisGame.getSpriteRendererFromName("scene_mask1").sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/scene_mask1");
+				Module_ThisGame.getSpriteRendererFromName("op_bg").sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Opening/scene_bg1");
+				Module_ThisGame.getSpriteRendererFromName("scene_mask1").sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/scene_mask1");
 
 				this.waitTime = 10;
 				this.eventCount = 190;

@@ -135,7 +135,7 @@ public class EventScene_Stage005 : EventScene {
 			eventCount = 61;
 			break;
 		case 61: // あけゴマー
-			Module_ThisGame.getSpriteRendererFromName(nameDoor).sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/scene_obj6_2");
+			Module_ThisGame.getSpriteRendererFromName(nameDoor).sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/scene_obj6_2");
 			waitTime = 1;
 			eventCount = 70;
 			break;

@@ -13,11 +13,11 @@ public class EventScene_Stage006 : EventScene {
 	EventScene_Character eventNezu;
 	EventScene_Character eventFlush;
 	EventScene_Character eventKuma;
-	EventScene_Character eventBuapi;
+	EventScene_Character eventBunapi;
 	// ぶんぴーズ
-	EventScene_Character eventBuapies1;
-	EventScene_Character eventBuapies2;
-	EventScene_Character eventBuapies3;
+	EventScene_Character eventBunapies1;
+	EventScene_Character eventBunapies2;
+	EventScene_Character eventBunapies3;
 
 	// BOX
 	EventScene_Character eventBox;
@@ -44,7 +44,7 @@ public class EventScene_Stage006 : EventScene {
 	/// </summary>
 	string nameWallLeft = "wallName1";
 	string nameWallRight = "wall2";
-	string nameWallCentor = "wallAAA";
+	string nameWallCenter = "wallAAA";
 
 	// 島、シャワー
 	string nameIsland = "IslandEvent";
@@ -123,7 +123,7 @@ public class EventScene_Stage006 : EventScene {
 			 new Vector3(1f,1f,0f),"Prefabs/SceneBGObject");
 
 			Module_ThisGame.createScenarioBGObject
-			(new Vector3(0f,-0.3f,0f),nameWallCentor,"Sprites/Stage/scene_obj9",200,103,
+			(new Vector3(0f,-0.3f,0f),nameWallCenter,"Sprites/Stage/scene_obj9",200,103,
 			 new Vector3(1f,1f,0f),"Prefabs/SceneBGObject");
 			
 			this.waitTime = 10; 
@@ -364,7 +364,7 @@ public class EventScene_Stage006 : EventScene {
 			this.updateMessageCount = 10;
 
 			Module_ThisGame.getGameObjectFromName(nameWallLeft).GetComponent<SpriteRenderer>().sprite 
-				= Module_ThisGame.getSpriteFromSigle("Sprites/Stage/scene_obj7_2");
+				= Module_ThisGame.getSpriteFromSingle("Sprites/Stage/scene_obj7_2");
 				
 			this.waitTime = 30;
 			this.eventCount = 320;
@@ -389,9 +389,9 @@ public class EventScene_Stage006 : EventScene {
 			Module_ThisGame.createScenarioEventCharacter 
 				(new Vector3(-3.4f,0.4f,0f),new Vector3(2f,2f,1f),storyBunapi,1,(int)DIRECTION.RIGHT);
 
-			eventBuapi = Module_ThisGame.getGameObjectFromName(storyBunapi).GetComponent<EventScene_Character>();
-			eventBuapi.setDirection((int)DIRECTION.LEFT);
-			eventBuapi.setOrderInLayer(119);
+			eventBunapi = Module_ThisGame.getGameObjectFromName(storyBunapi).GetComponent<EventScene_Character>();
+			eventBunapi.setDirection((int)DIRECTION.LEFT);
+			eventBunapi.setOrderInLayer(119);
 			
 			this.eventCount = 330;
 			break;
@@ -414,9 +414,9 @@ public class EventScene_Stage006 : EventScene {
 			
 		case 350:
 			eventKuma.setDirection((int)DIRECTION.RIGHT);
-			eventBuapi.setDirection((int)DIRECTION.RIGHT);
+			eventBunapi.setDirection((int)DIRECTION.RIGHT);
 			
-			eventBuapi.moveEventObject(new Vector2(-10f,0f),6,true,true,"isWalk");
+			eventBunapi.moveEventObject(new Vector2(-10f,0f),6,true,true,"isWalk");
 			
 			eventKuma.moveEventObject(new Vector2(-10f,0f),6,true,true,"isWalk");
 			this.waitTime = 140;
@@ -437,12 +437,12 @@ public class EventScene_Stage006 : EventScene {
 		case 370:
 			
 			// Every character used here must already have been created by an earlier step: Flush
-			// at 260, Kuma and Buapi at 320. Reordering steps so this runs first would dereference
+			// at 260, Kuma and Bunapi at 320. Reordering steps so this runs first would dereference
 			// a null field.
 			eventRumia.setFadeout();
 			eventOsushi.setFadeout();
 			eventGonza.setFadeout();
-			eventBuapi.setFadeout();
+			eventBunapi.setFadeout();
 			eventNezu.setFadeout();
 			eventKuma.setFadeout();
 			eventFlush.setFadeout();
@@ -451,7 +451,7 @@ public class EventScene_Stage006 : EventScene {
 			// The lookup must use the same names given at creation in step 170, or nothing is
 			// found to destroy.
 			Object.Destroy(Module_ThisGame.getGameObjectFromName(nameWallLeft));
-			Object.Destroy(Module_ThisGame.getGameObjectFromName(nameWallCentor));
+			Object.Destroy(Module_ThisGame.getGameObjectFromName(nameWallCenter));
 			Object.Destroy(Module_ThisGame.getGameObjectFromName(nameWallRight));
 	
 			this.waitTime = 10;
@@ -463,7 +463,7 @@ public class EventScene_Stage006 : EventScene {
 			// A scene object named "op_bg" must exist, because the result is dereferenced without
 			// a check.
 			Module_ThisGame.getGameObjectFromName ("op_bg").GetComponent<SpriteRenderer> ().sprite
-			= Module_ThisGame.getSpriteFromSigle("Sprites/Opening/scene_bg3");
+			= Module_ThisGame.getSpriteFromSingle("Sprites/Opening/scene_bg3");
 
 			Module_ThisGame.createScenarioBGObject
 			(new Vector3(0f,-0.5f,0f),nameIsland,"Sprites/Stage/scene_obj10",110,101,
@@ -498,7 +498,7 @@ public class EventScene_Stage006 : EventScene {
 		
 		case 410:
 			Module_ThisGame.getGameObjectFromName ("op_bg").GetComponent<SpriteRenderer> ().sprite
-			= Module_ThisGame.getSpriteFromSigle("Sprites/Opening/scene_bg1");
+			= Module_ThisGame.getSpriteFromSingle("Sprites/Opening/scene_bg1");
 
 			// 遺跡の背景を消去
 			Object.Destroy(Module_ThisGame.getGameObjectFromName(nameIsland));
@@ -513,7 +513,7 @@ public class EventScene_Stage006 : EventScene {
 		
 			//　マスク変えて
 			Module_ThisGame.getSpriteRendererFromName("scene_mask1").sprite 
-				= Module_ThisGame.getSpriteFromSigle("Sprites/Stage/scene_mask1");
+				= Module_ThisGame.getSpriteFromSingle("Sprites/Stage/scene_mask1");
 			
 			Module_ThisGame.createScenarioBGObject
 				(new Vector3(-1.2f,0f,0f),"tree1","Sprites/Ending/scene_obj4",10,10,
@@ -530,27 +530,27 @@ public class EventScene_Stage006 : EventScene {
 			// ぶんぴーズ1
 			Module_ThisGame.createScenarioEventCharacter 
 			(new Vector3(-0.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies1,1,(int)DIRECTION.RIGHT);
-			eventBuapies1 = Module_ThisGame.getGameObjectFromName(storyBunapies1).GetComponent<EventScene_Character>();
-			eventBuapies1.setOrderInLayer (122);
-			eventBuapies1.setDirection ((int)DIRECTION.LEFT);
-			eventBuapies1.setAnimation ("isRotate");
+			eventBunapies1 = Module_ThisGame.getGameObjectFromName(storyBunapies1).GetComponent<EventScene_Character>();
+			eventBunapies1.setOrderInLayer (122);
+			eventBunapies1.setDirection ((int)DIRECTION.LEFT);
+			eventBunapies1.setAnimation ("isRotate");
 
 
 			// ぶんぴーズ2
 			Module_ThisGame.createScenarioEventCharacter 
 				(new Vector3(-1.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies2,1,(int)DIRECTION.RIGHT);
-			eventBuapies2 = Module_ThisGame.getGameObjectFromName(storyBunapies2).GetComponent<EventScene_Character>();
-			eventBuapies2.setOrderInLayer (122);
-			eventBuapies2.setDirection ((int)DIRECTION.LEFT);
-			eventBuapies2.setAnimation ("isRotate");
+			eventBunapies2 = Module_ThisGame.getGameObjectFromName(storyBunapies2).GetComponent<EventScene_Character>();
+			eventBunapies2.setOrderInLayer (122);
+			eventBunapies2.setDirection ((int)DIRECTION.LEFT);
+			eventBunapies2.setAnimation ("isRotate");
 
 			// ぶんぴーズ3
 			Module_ThisGame.createScenarioEventCharacter 
 				(new Vector3(-2.8f,0.1f,0f),new Vector3(2f,2f,2f),storyBunapies3,1,(int)DIRECTION.RIGHT);
-			eventBuapies3 = Module_ThisGame.getGameObjectFromName(storyBunapies3).GetComponent<EventScene_Character>();
-			eventBuapies3.setOrderInLayer (122);
-			eventBuapies3.setAnimation ("isRotate");
-			eventBuapies3.setDirection ((int)DIRECTION.RIGHT);
+			eventBunapies3 = Module_ThisGame.getGameObjectFromName(storyBunapies3).GetComponent<EventScene_Character>();
+			eventBunapies3.setOrderInLayer (122);
+			eventBunapies3.setAnimation ("isRotate");
+			eventBunapies3.setDirection ((int)DIRECTION.RIGHT);
 
 
 			this.eventCount = 430;
@@ -593,8 +593,8 @@ public class EventScene_Stage006 : EventScene {
 
 		
 		case 440:
-			eventBuapies1.resetAnimation("isRotate");
-			eventBuapies1.setAnimation("isWaveHand");
+			eventBunapies1.resetAnimation("isRotate");
+			eventBunapies1.setAnimation("isWaveHand");
 		
 			Module_ThisGame.createScenarioEventCharacter 
 			(new Vector3(-0.2f,-0.2f,0f),new Vector3(2f,2f,1f),storyBox,10,(int)DIRECTION.RIGHT);
@@ -635,12 +635,12 @@ public class EventScene_Stage006 : EventScene {
 		case 460:
 			Object.Destroy(gObjAnimationIcon);
 		
-			eventBuapies1.setAnimation("isRotate");
-			eventBuapies1.resetAnimation("isWaveHand");
+			eventBunapies1.setAnimation("isRotate");
+			eventBunapies1.resetAnimation("isWaveHand");
 
-			eventBuapies1.moveEventObject(new Vector2(-10f,0f),2,false,true,"isWalk");
-			eventBuapies2.moveEventObject(new Vector2(-10f,0f),2,false,true,"isWalk");
-			eventBuapies3.moveEventObject(new Vector2(-10f,0f),2,false,true,"isWalk");
+			eventBunapies1.moveEventObject(new Vector2(-10f,0f),2,false,true,"isWalk");
+			eventBunapies2.moveEventObject(new Vector2(-10f,0f),2,false,true,"isWalk");
+			eventBunapies3.moveEventObject(new Vector2(-10f,0f),2,false,true,"isWalk");
 			this.eventCount = 470;
 			this.waitTime = 30;									 
 			break;
@@ -684,9 +684,9 @@ public class EventScene_Stage006 : EventScene {
 			eventRumia.setFadeout();
 			eventOsushi.setFadeout();
 		
-			eventBuapies1.setFadeout();
-			eventBuapies2.setFadeout();
-			eventBuapies3.setFadeout();
+			eventBunapies1.setFadeout();
+			eventBunapies2.setFadeout();
+			eventBunapies3.setFadeout();
 			eventBox.setFadeout();
 			this.waitTime = 20;
 			this.eventCount = 500;
@@ -797,10 +797,10 @@ public class EventScene_Stage006 : EventScene {
 		if (eventNezu) eventNezu.setFadeout ();
 		if (eventFlush) eventFlush.setFadeout ();
 		if (eventKuma) eventKuma.setFadeout ();
-		if (eventBuapi) eventBuapi.setFadeout ();
-		if (eventBuapies1) eventBuapies1.setFadeout ();
-		if (eventBuapies2) eventBuapies2.setFadeout ();
-		if (eventBuapies3) eventBuapies3.setFadeout ();
+		if (eventBunapi) eventBunapi.setFadeout ();
+		if (eventBunapies1) eventBunapies1.setFadeout ();
+		if (eventBunapies2) eventBunapies2.setFadeout ();
+		if (eventBunapies3) eventBunapies3.setFadeout ();
 		if (eventBox) eventBox.setFadeout ();
 		if (gObjAnimationIcon) Object.Destroy (gObjAnimationIcon);
 

@@ -47,7 +47,7 @@ public class FailedReturnToStage : RetryButton
         doRetryCommon();
         
         // Leaves the failed state after the shared retry steps have run.
-        ThisGameGlobal.isFaled = 0;
+        ThisGameGlobal.isFailed = 0;
     }
     
     public void updateRetry()

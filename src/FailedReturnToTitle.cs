@@ -54,7 +54,7 @@ public class FailedReturnToTitle : ButtonCommon
             Module_ThisGame.return2Title();
             ThisGameGlobal.rumiaStageNum = 0;
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.CONFIRM;
-            ThisGameGlobal.isFaled = 0;
+            ThisGameGlobal.isFailed = 0;
             
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
             

@@ -9,8 +9,8 @@ public class GameEvents : MonoBehaviour {
 		//文字列から「_Button」を削除する
 		// The name is read as a 17-character prefix, one separator character, then the circle name
 		// from index 18, so a name shorter than 18 characters throws.
-		string circleObjcetName = _objectName.Substring(18,_objectName.Length-18);
-		doExecuteMagicCircleButton(circleObjcetName);
+		string circleObjectName = _objectName.Substring(18,_objectName.Length-18);
+		doExecuteMagicCircleButton(circleObjectName);
 	}
 	
 	/// <summary>
@@ -23,7 +23,7 @@ public class GameEvents : MonoBehaviour {
 		eventObj.isContactEnable = 1;
 		//魔方陣に光を付ける
 		SpriteRenderer renderer = circleObj.GetComponent<SpriteRenderer>();
-		renderer.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
+		renderer.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/魔方陣on");
 		//エフェクト表示
 		GameObject obj = Module_ThisGame.getGameObjectFromName(_circleObject + "_Effect");
 		obj.SetActive(true);
@@ -33,7 +33,7 @@ public class GameEvents : MonoBehaviour {
 		eventObj = circleObj.GetComponent<EventObject_update>();
 		//魔方陣に光を付ける
 		renderer = circleObj.GetComponent<SpriteRenderer>();
-		renderer.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
+		renderer.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/魔方陣on");
 		//エフェクト表示
 		obj = Module_ThisGame.getGameObjectFromName(_circleObject + "_AfterEffect");
 		obj.SetActive(true);
@@ -101,8 +101,8 @@ public class GameEvents : MonoBehaviour {
 		GameObject obj = Module_ThisGame.getGameObjectFromName(_objectName + "_anime");
 		obj.SetActive(true);
 		// This suffix has no leading underscore, unlike "_anime".
-		GameObject animeEffecTopipe = Module_ThisGame.getGameObjectFromName(_objectName + "Water_Animation");
-		animeEffecTopipe.SetActive(true);
+		GameObject animeEffectToPipe = Module_ThisGame.getGameObjectFromName(_objectName + "Water_Animation");
+		animeEffectToPipe.SetActive(true);
 		//タイプ変更
 		eventObj.objectType = 7;
 	}

@@ -51,7 +51,7 @@ public static class Module_ThisGame
 	// -----------------
 	// スプライト
 	// -----------------
-	public static Sprite getSpriteFromSigle(string _path)
+	public static Sprite getSpriteFromSingle(string _path)
 	{
 		return Resources.Load<Sprite>(_path);
 	}
@@ -231,7 +231,7 @@ public static class Module_ThisGame
 		GameObject obj = createPrefabs(_pos, _prefab, _name);
 		obj.transform.localScale = _scale ?? Vector3.one;
 		SpriteRenderer spr = obj.GetComponent<SpriteRenderer>();
-		spr.sprite = getSpriteFromSigle(_sprite);
+		spr.sprite = getSpriteFromSingle(_sprite);
 		spr.sortingOrder = _order;
 		putInStoryScene(obj);
 	}

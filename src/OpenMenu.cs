@@ -36,9 +36,9 @@ public class OpenMenu : ButtonCommon
         isPushing = checkPushed();
         if(isPushing && !isPushed)
         {
-            // Blocked while isFaled is non-zero. isPushed stays false so the click can be taken
+            // Blocked while isFailed is non-zero. isPushed stays false so the click can be taken
             // later.
-            if(ThisGameGlobal.isFaled != 0)
+            if(ThisGameGlobal.isFailed != 0)
                 return;
             // CloseMenu restores this value when the menu closes.
             ThisGameGlobal.rumiaScenePrev = ThisGameGlobal.rumiaScene;

@@ -140,12 +140,12 @@ public class Opening_Update : MonoBehaviour {
             return;
         }
 
-        string messagePrev = string.Empty;
-        string messageAfter = string.Empty;
+        string slideNamePrev = string.Empty;
+        string slideNameAfter = string.Empty;
         switch (_num){
             case 0:
                 // 最初の移動
-                messagePrev = "op_1"; messageAfter = "op_2";
+                slideNamePrev = "op_1"; slideNameAfter = "op_2";
 
                 if (hasAllTresureItems)
                 {
@@ -161,7 +161,7 @@ public class Opening_Update : MonoBehaviour {
                 break;
             case 1:
                 // 2番目の移動
-                messagePrev = "op_2"; messageAfter = "op_3";
+                slideNamePrev = "op_2"; slideNameAfter = "op_3";
 
                 if (hasAllTresureItems)
                 {
@@ -177,7 +177,7 @@ public class Opening_Update : MonoBehaviour {
                 break;
             case 2:
                 // 最後の移動
-                messagePrev = "op_3"; messageAfter = "op_4";
+                slideNamePrev = "op_3"; slideNameAfter = "op_4";
 
                 if (hasAllTresureItems)
                 {
@@ -197,8 +197,8 @@ public class Opening_Update : MonoBehaviour {
                 // Returns early because the final step has no slide sprites to crossfade.
                 return;
         }
-        sprPrev = Module_ThisGame.getSpriteRendererFromName(messagePrev);
-        sprAfter = Module_ThisGame.getSpriteRendererFromName(messageAfter);
+        sprPrev = Module_ThisGame.getSpriteRendererFromName(slideNamePrev);
+        sprAfter = Module_ThisGame.getSpriteRendererFromName(slideNameAfter);
         colPrev = sprPrev.color;
         colAfter = sprAfter.color;
     }

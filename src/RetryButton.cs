@@ -59,7 +59,7 @@ public class RetryButton : ButtonCommon
         isPushing = checkPushed();
         if(isPushing && !isPushed)
         {
-            if(ThisGameGlobal.isFaled != 0)
+            if(ThisGameGlobal.isFailed != 0)
                 return;
             doRetry();
             Debug.Log("retry!");
@@ -88,9 +88,9 @@ public class RetryButton : ButtonCommon
             }
             break; 
         case 5:
-            GameObject timeUpObj = Module_ThisGame.getGameObjectFromName("Scene_u_Menu");
+            GameObject menuObj = Module_ThisGame.getGameObjectFromName("Scene_u_Menu");
             // Two steps later the menu scene root is destroyed.
-            Destroy(timeUpObj);
+            Destroy(menuObj);
             break;
         }
     }
@@ -161,7 +161,7 @@ public class RetryButton : ButtonCommon
         /*ステージ開始ボタンのインタフェース状態を初期化*/
         changeEnable2StartButton();
         
-        ThisGameGlobal.isFaled = 0;
+        ThisGameGlobal.isFailed = 0;
         
         // Undoes a treasure pickup made in this stage by clearing its entry at
         // isGetTresureItemNum.

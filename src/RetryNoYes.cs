@@ -99,7 +99,7 @@ public class RetryNoYes : ButtonCommon
             
             Module_ThisGame.return2Title();
             ControlRumia.resetAction(); //ステージで消費したアクションを復活
-            ThisGameGlobal.isFaled = 0;
+            ThisGameGlobal.isFailed = 0;
             // TITLE above is replaced here, so the scene ends as START.
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
             break;

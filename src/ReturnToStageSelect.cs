@@ -35,7 +35,7 @@ public class ReturnToStageSelect : ButtonCommon
         if(ThisGameGlobal.rumiaScene == (int)ThisGameGlobal.SCENE.RESULT)
             return;
         
-        if(ThisGameGlobal.isFaled != 0)
+        if(ThisGameGlobal.isFailed != 0)
             return;
         
         updateCursor();

@@ -34,7 +34,7 @@ public class ReturnToTitleButton : ButtonCommon
         if(ThisGameGlobal.rumiaScene == (int)ThisGameGlobal.SCENE.RESULT)
             return;
         
-        if(ThisGameGlobal.isFaled != 0)
+        if(ThisGameGlobal.isFailed != 0)
             return;
         
         updateCursor();

@@ -58,7 +58,7 @@ public class SelectMap_GoToNextStage : ButtonCommon
             // This runs in Update, so the slide lasts 41 rendered frames.
             updateStageChange();
             // It acts only once the count has dropped to 1, one frame before the last slide step.
-            chanegeAdditionalButton();
+            changeAdditionalButton();
             return;
         }
         
@@ -76,7 +76,7 @@ public class SelectMap_GoToNextStage : ButtonCommon
             setVisible(0); // 優先順位を下げる
             
             // The title button is hidden while sliding towards the additional stages, and
-            // chanegeAdditionalButton shows it again on the way back.
+            // changeAdditionalButton shows it again on the way back.
             if(!isSelectAdditionalStage)
             {
                 Module_ThisGame.getGameObjectFromName("SelectMap_returnToTitle").SetActive(isSelectAdditionalStage);
@@ -125,10 +125,10 @@ public class SelectMap_GoToNextStage : ButtonCommon
         tf_Prev.position = pos_Prev;
         tf_add.position = pos_add;
         
-        chanegeAdditionalButton(true);
+        changeAdditionalButton(true);
     }
     
-    public void chanegeAdditionalButton(bool isSkip = false)
+    public void changeAdditionalButton(bool isSkip = false)
     {
         // isSkip bypasses the frame count, for the instant switch.
         if(!isSkip && updateStageChangeTime != 1)
@@ -148,7 +148,7 @@ public class SelectMap_GoToNextStage : ButtonCommon
             Module_ThisGame.getGameObjectFromName("SelectMap_returnToTitle").SetActive(!isSelectAdditionalStage);
         }
         
-        setBUttonGraphics();
+        setButtonGraphics();
         setVisible(2);
         
         setButtonPosition();
@@ -177,15 +177,15 @@ public class SelectMap_GoToNextStage : ButtonCommon
     // -------------------------
     // グラフィックをセットする
     // -------------------------
-    public void setBUttonGraphics()
+    public void setButtonGraphics()
     {
         if(isSelectAdditionalStage)
         {
-            spr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/map_btn5");
+            spr.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/map_btn5");
         }
         else
         {
-            spr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/map_btn3");
+            spr.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/map_btn3");
         }
     }
 };

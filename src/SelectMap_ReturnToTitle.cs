@@ -42,7 +42,7 @@ public class SelectMap_ReturnToTitle : ButtonCommon
             
             Module_ThisGame.return2Title();
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.CONFIRM;
-            ThisGameGlobal.isFaled = 0;
+            ThisGameGlobal.isFailed = 0;
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
             GameObject Scene_Select = Module_ThisGame.getGameObjectFromName("Scene_SelectMap");
             // The selection map root is destroyed after return2Title has been called.

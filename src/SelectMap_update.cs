@@ -124,9 +124,9 @@ public class SelectMap_update : MonoBehaviour {
                 {
                     ThisGameGlobal.stageSelect_stagePattern = 1;
                     ThisGameGlobal.stageSelect_stagenum = mapType;
-                    GameObject _obj1 = (GameObject)Resources.Load("Prefabs/StageSelection");//元黒
-                    Object _obj2 = Instantiate(_obj1, new Vector3(0, 0, 9), Quaternion.identity);
-                    _obj2.name = "StageSelection_pre";
+                    GameObject selectionPrefab = (GameObject)Resources.Load("Prefabs/StageSelection");//元黒
+                    Object selection = Instantiate(selectionPrefab, new Vector3(0, 0, 9), Quaternion.identity);
+                    selection.name = "StageSelection_pre";
                     isSelect = 2;
 
                     Module_ThisGame.audioSE_Play("messageStepSE", "SE");//ティッキー
@@ -220,7 +220,7 @@ public class SelectMap_update : MonoBehaviour {
     /// <param name="_spr"></param>
     public void displayMapDescription(int _type, SpriteRenderer _spr)
     {
-        int soundNum = 0;
+        int frameNum = 0;
         switch (_type)
         {
             // Worlds 0 to 4 map to frames 0 to 4 before clear, 5 to 9 after clear without
@@ -230,18 +230,18 @@ public class SelectMap_update : MonoBehaviour {
                 if (!Module_ThisGame.isWorldCleared(_type))
                 {
                     // クリア前なら、名言
-                    soundNum = _type;
+                    frameNum = _type;
                 }
                 else if (!ThisGameGlobal.isGetTresureItems[_type])
                 {
                     // クリア後に宝箱未獲得なら宝箱を表示する
                     switch (_type)
                     {
-                        case 0: soundNum = 5; break;
-                        case 1: soundNum = 6; break;
-                        case 2: soundNum = 7; break;
-                        case 3: soundNum = 8; break;
-                        case 4: soundNum = 9; break;
+                        case 0: frameNum = 5; break;
+                        case 1: frameNum = 6; break;
+                        case 2: frameNum = 7; break;
+                        case 3: frameNum = 8; break;
+                        case 4: frameNum = 9; break;
                     }
                 }
                 else
@@ -249,31 +249,31 @@ public class SelectMap_update : MonoBehaviour {
                     // 宝箱獲得後はそのステージの地図を表示する
                     switch (_type)
                     {
-                        case 0: soundNum = 10; break;
-                        case 1: soundNum = 11; break;
-                        case 2: soundNum = 12; break;
-                        case 3: soundNum = 13; break;
-                        case 4: soundNum = 14; break;
+                        case 0: frameNum = 10; break;
+                        case 1: frameNum = 11; break;
+                        case 2: frameNum = 12; break;
+                        case 3: frameNum = 13; break;
+                        case 4: frameNum = 14; break;
                     }
                 }
-                _spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/map_btn1", "map_btn1_" + soundNum);
+                _spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/map_btn1", "map_btn1_" + frameNum);
                 break;
             // Worlds 5 to 10 map to frames 0 to 5 before clear and 6 to 11 after; world 10 takes
             // the first slot in each group.
             case 5: case 6: case 7: case 8: case 9: case 10:
                 //表示の設定
-                soundNum = 0;
+                frameNum = 0;
                 if (!Module_ThisGame.isWorldCleared(_type))
                 {
                     // クリア前は文字にしない
                     switch (_type)
                     {
-                        case 10: soundNum = 0; break;
-                        case 5: soundNum = 1; break;
-                        case 6: soundNum = 2; break;
-                        case 7: soundNum = 3; break;
-                        case 8: soundNum = 4; break;
-                        case 9: soundNum = 5; break;
+                        case 10: frameNum = 0; break;
+                        case 5: frameNum = 1; break;
+                        case 6: frameNum = 2; break;
+                        case 7: frameNum = 3; break;
+                        case 8: frameNum = 4; break;
+                        case 9: frameNum = 5; break;
                     }
                 }
                 else
@@ -281,15 +281,15 @@ public class SelectMap_update : MonoBehaviour {
                     // クリア後は文字にする
                     switch (_type)
                     {
-                        case 10: soundNum = 6; break;
-                        case 5: soundNum = 7; break;
-                        case 6: soundNum = 8; break;
-                        case 7: soundNum = 9; break;
-                        case 8: soundNum = 10; break;
-                        case 9: soundNum = 11; break;
+                        case 10: frameNum = 6; break;
+                        case 5: frameNum = 7; break;
+                        case 6: frameNum = 8; break;
+                        case 7: frameNum = 9; break;
+                        case 8: frameNum = 10; break;
+                        case 9: frameNum = 11; break;
                     }
                 }
-                _spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/map_btn4", "map_btn4_" + soundNum);
+                _spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/map_btn4", "map_btn4_" + frameNum);
                 break;
         }
     }
@@ -300,29 +300,29 @@ public class SelectMap_update : MonoBehaviour {
     /// <param name="_stageNum"></param>
     public void displayBestTime(int _stageNum, string _numberObjectName = "Explain_Map2_num")
     {
-        int id = 0;
-        int num = 0;
+        int bestTime = 0;
+        int digit = 0;
         switch (_stageNum)
         {
             case 0:
-                id = ThisGameGlobal.isBestTime_001;
+                bestTime = ThisGameGlobal.isBestTime_001;
                 break;
             case 1:
-                id = ThisGameGlobal.isBestTime_002;
+                bestTime = ThisGameGlobal.isBestTime_002;
                 break;
             case 2:
-                id = ThisGameGlobal.isBestTime_003;
+                bestTime = ThisGameGlobal.isBestTime_003;
                 break;
             case 3:
-                id = ThisGameGlobal.isBestTime_004;
+                bestTime = ThisGameGlobal.isBestTime_004;
                 break;
             case 4:
-                id = ThisGameGlobal.isBestTime_005;
+                bestTime = ThisGameGlobal.isBestTime_005;
                 break;
         }
 
         // クリアしていなければ、何も表示しない
-        if (id == 0)
+        if (bestTime == 0)
         {
             sprParameters[2].color = new Color(0, 0, 0, 0);
             sprParameters[3].color = new Color(0, 0, 0, 0);
@@ -334,24 +334,24 @@ public class SelectMap_update : MonoBehaviour {
 
         // 分
         spr = sprParameters[3];
-        // id is in seconds, e.g. 125 gives minute 2, tens digit 0, and ones digit 5.
-        num = id / 60;
+        // bestTime is in seconds, e.g. 125 gives minute 2, tens digit 0, and ones digit 5.
+        digit = bestTime / 60;
         spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/" + _numberObjectName,
-            _numberObjectName + "_" + num);
+            _numberObjectName + "_" + digit);
 
         // 秒の10の位
         spr = sprParameters[5];
-        num = id % 60 / 10;
+        digit = bestTime % 60 / 10;
         spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/" + _numberObjectName,
-            _numberObjectName + "_" + num);
+            _numberObjectName + "_" + digit);
 
         // 秒の一の位
         spr = sprParameters[6];
-        // This uses id % 10, which matches the ones digit of the seconds because 60 is a multiple
-        // of 10.
-        num = id % 10;
+        // This uses bestTime % 10, which matches the ones digit of the seconds because 60 is a
+        // multiple of 10.
+        digit = bestTime % 10;
         spr.sprite = Module_ThisGame.getSpriteFromMultiple("Sprites/StageSelect/" + _numberObjectName,
-            _numberObjectName + "_" + num);
+            _numberObjectName + "_" + digit);
     }
 
     /// <summary>

@@ -89,74 +89,74 @@ public class SelectStage : MonoBehaviour {
 		// sprites.
 		switch (_stageNum) {
 		case 0:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_1");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_2");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_3");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_1");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_2");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_3");
 			sprs[10].sprite = null;
 			sprs[11].sprite = null;
 			break;
 		case 1:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_4");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_5");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_6");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_4");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_5");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_6");
 			sprs[10].sprite = null;
 			sprs[11].sprite = null;
 			break;
 		case 2:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_7");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_8");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_9");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_7");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_8");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_9");
 			sprs[10].sprite = null;
 			sprs[11].sprite = null;
 			break;
 		case 3:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_10");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_11");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_12");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_10");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_11");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_12");
 			sprs[10].sprite = null;
 			sprs[11].sprite = null;
 			break;
 		case 4:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_13");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_14");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_15");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_13");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_14");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_15");
 			sprs[10].sprite = null;
 			sprs[11].sprite = null;
 			break;
 		case 5:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_16");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_17");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_18");
-			sprs[10].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_19");
-			sprs[11].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_20");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_16");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_17");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_18");
+			sprs[10].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_19");
+			sprs[11].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_20");
 			break;
 		case 6:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_21");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_22");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_23");
-			sprs[10].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_24");
-			sprs[11].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_25");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_21");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_22");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_23");
+			sprs[10].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_24");
+			sprs[11].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_25");
 			break;
 		case 7:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_26");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_27");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_28");
-			sprs[10].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_29");
-			sprs[11].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_30");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_26");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_27");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_28");
+			sprs[10].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_29");
+			sprs[11].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_30");
 			break;
 		case 8:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_31");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_32");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_33");
-			sprs[10].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_34");
-			sprs[11].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_35");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_31");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_32");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_33");
+			sprs[10].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_34");
+			sprs[11].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_35");
 			break;
 		case 9:
-			sprs[7].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_36");
-			sprs[8].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_37");
-			sprs[9].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_38");
-			sprs[10].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_39");
-			sprs[11].sprite = Module_ThisGame.getSpriteFromSigle (folderPath + "StageThumbnail_40");
+			sprs[7].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_36");
+			sprs[8].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_37");
+			sprs[9].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_38");
+			sprs[10].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_39");
+			sprs[11].sprite = Module_ThisGame.getSpriteFromSingle (folderPath + "StageThumbnail_40");
 			break;
 		}
 	}
@@ -570,34 +570,34 @@ public class SelectStage : MonoBehaviour {
 		// Other values keep the current title.
 		switch (_stageNum) {
 		case 0:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt01");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt01");
 			break;
 		case 1:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt02");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt02");
 			break;
 		case 2:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt03");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt03");
 			break;
 		case 3:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt04");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt04");
 			break;
 		case 4:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt05");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt05");
 			break;
 		case 5:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt06");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt06");
 			break;
 		case 6:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt07");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt07");
 			break;
 		case 7:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt08");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt08");
 			break;
 		case 8:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt09");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt09");
 			break;
 		case 9:
-			sprs [1].sprite = Module_ThisGame.getSpriteFromSigle ("Sprites/StageSelect/stage_txt10");
+			sprs [1].sprite = Module_ThisGame.getSpriteFromSingle ("Sprites/StageSelect/stage_txt10");
 			break;
 		}
 	}
@@ -618,9 +618,9 @@ public class SelectStage : MonoBehaviour {
 			}
 			// Parks the two unused buttons at world position (-10, 0, 0). This overwrites y and z
 			// as well as x.
-			Vector3 minus100 = new Vector3(-10.0f, 0, 0);
-			tfs [5].position = minus100;
-			tfs [6].position = minus100;
+			Vector3 parkedPosition = new Vector3(-10.0f, 0, 0);
+			tfs [5].position = parkedPosition;
+			tfs [6].position = parkedPosition;
 			break;
 		case 5:		// 追加ステージ
 		default:

@@ -26,7 +26,7 @@ public class SelectStage_close : ButtonCommon {
 		updateCursor ();
 		isPushing = checkPushed();
 		if (isPushing == true && isPushed == false) {
-			if (ThisGameGlobal.isFaled == 0) {
+			if (ThisGameGlobal.isFailed == 0) {
 				Module_ThisGame.audioSE_Play ("messageStepSE", "SE");
 				GameObject SceneObj = Module_ThisGame.getGameObjectFromName("StageSelection_pre");
 				// StageSelection_pre carries the SelectStage that owns this button, so this

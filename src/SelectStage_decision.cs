@@ -35,7 +35,7 @@ public class SelectStage_decision : ButtonCommon {
 		updateCursor ();
 		isPushing = checkPushed();
 		if (isPushing == true && isPushed == false) {
-			if (ThisGameGlobal.isFaled == 0) {
+			if (ThisGameGlobal.isFailed == 0) {
 				Debug.Log ("ステージサムネイル ボタン　 " + stageNum);
 				ThisGameGlobal.rumiaScenePrev = -1;
 				isPushing = false;
@@ -129,10 +129,10 @@ public class SelectStage_decision : ButtonCommon {
 			Transform stageObjTrsf = Module_ThisGame.getTransformFromName (StageControl.getStageName (stageNum));
 			stageObjTrsf.position = new Vector3 (0, 0, 1.0f);
 			//	不要オブジェクトの 消去
-			GameObject SceneObj01 = Module_ThisGame.getGameObjectFromName("StageSelection_pre");
-			Destroy(SceneObj01);		//	選択ロゴ BG
-			GameObject SceneObj02 = Module_ThisGame.getGameObjectFromName("Scene_SelectMap");
-			Destroy(SceneObj02);		//	Transition of SelectMap
+			GameObject stageSelectionObj = Module_ThisGame.getGameObjectFromName("StageSelection_pre");
+			Destroy(stageSelectionObj);		//	選択ロゴ BG
+			GameObject selectMapObj = Module_ThisGame.getGameObjectFromName("Scene_SelectMap");
+			Destroy(selectMapObj);		//	Transition of SelectMap
 			break;
 		}
 	}

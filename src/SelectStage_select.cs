@@ -36,7 +36,7 @@ public class SelectStage_select : ButtonCommon {
 		updateCursor ();
 		isPushing = checkPushed();
 		// Locked stages, where stageCleared is 0, ignore presses.
-		if (isPushing == true && isPushed == false && stageCleared != 0 && ThisGameGlobal.isFaled == 0) {
+		if (isPushing == true && isPushed == false && stageCleared != 0 && ThisGameGlobal.isFailed == 0) {
 			Module_ThisGame.audioSE_Play ("messageStepSE", "SE");
 			ThisGameGlobal.stageSelect_stagePattern = stageType;
 			Debug.Log ("stagepattern : " + ThisGameGlobal.stageSelect_stagePattern);

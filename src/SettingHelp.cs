@@ -39,7 +39,7 @@ public class SettingHelp : ButtonCommon
         isPushing = checkPushed();
         if(isPushing && !isPushed)
         {
-            if(ThisGameGlobal.isFaled != 0)
+            if(ThisGameGlobal.isFailed != 0)
                 return;
             
             Debug.Log("music on off");

@@ -77,7 +77,7 @@ public class SettingMusic : ButtonCommon
         isPushing = checkPushed();
         if(isPushing && !isPushed)
         {
-            if(ThisGameGlobal.isFaled != 0)
+            if(ThisGameGlobal.isFailed != 0)
                 return;
             
             string fileName = "Sprites/Stage/";
@@ -92,7 +92,7 @@ public class SettingMusic : ButtonCommon
                     fileName += selectedFileName_OFF;
                 else
                     fileName += unselectedFileName_OFF;
-                spr.sprite = Module_ThisGame.getSpriteFromSigle(fileName);
+                spr.sprite = Module_ThisGame.getSpriteFromSingle(fileName);
                 break;
             case 1:
                 ThisGameGlobal.isSEOFF = !ThisGameGlobal.isSEOFF;
@@ -101,7 +101,7 @@ public class SettingMusic : ButtonCommon
                     fileName += selectedFileName_OFF;
                 else
                     fileName += unselectedFileName_OFF;
-                spr.sprite = Module_ThisGame.getSpriteFromSigle(fileName);
+                spr.sprite = Module_ThisGame.getSpriteFromSingle(fileName);
                 break;
             }
             // Applies the new volume and saves settings on every toggle.
@@ -161,7 +161,7 @@ public class SettingMusic : ButtonCommon
                             fileName += selectedFileName_OFF;
                         break;
                     }
-                    spr.sprite = Module_ThisGame.getSpriteFromSigle(fileName);
+                    spr.sprite = Module_ThisGame.getSpriteFromSingle(fileName);
                 }
                 isSelected = true;
             }
@@ -188,7 +188,7 @@ public class SettingMusic : ButtonCommon
                             fileName += unselectedFileName_OFF;
                         break;
                     }
-                    spr.sprite = Module_ThisGame.getSpriteFromSigle(fileName);
+                    spr.sprite = Module_ThisGame.getSpriteFromSingle(fileName);
                 }
                 isSelected = false;
             }
@@ -242,14 +242,14 @@ public class SettingMusic : ButtonCommon
                 fileName += unselectedFileName_OFF;
             else
                 fileName += selectedFileName_OFF;
-            spr.sprite = Module_ThisGame.getSpriteFromSigle(fileName);
+            spr.sprite = Module_ThisGame.getSpriteFromSingle(fileName);
             break;
         case 1:
             if(ThisGameGlobal.isSEOFF)
                 fileName += unselectedFileName_OFF;
             else
                 fileName += selectedFileName_OFF;
-            spr.sprite = Module_ThisGame.getSpriteFromSigle(fileName);
+            spr.sprite = Module_ThisGame.getSpriteFromSingle(fileName);
             break;
         }
     }

@@ -34,22 +34,22 @@ public class StageMain : MonoBehaviour
             // Stages 30 and 40 use bg2, 55 to 59 use bg3, 60 to 64 use bg4 and 65 to 74 use bg5.
             // Every other stage keeps the backdrop sprite already set in the scene.
             SpriteRenderer sr = Module_ThisGame.getSpriteRendererFromName("Stage_BackGround");
-            sr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/bg2");
+            sr.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/bg2");
 	    }
 	    else if (ThisGameGlobal.rumiaStageNum >= 55 && ThisGameGlobal.rumiaStageNum <= 59)
 	    {
 	        SpriteRenderer sr = Module_ThisGame.getSpriteRendererFromName("Stage_BackGround");
-	        sr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/bg3");
+	        sr.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/bg3");
 	    }
 	    else if (ThisGameGlobal.rumiaStageNum >= 60 && ThisGameGlobal.rumiaStageNum <= 64)
 	    {
 	        SpriteRenderer sr = Module_ThisGame.getSpriteRendererFromName("Stage_BackGround");
-	        sr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/bg4");
+	        sr.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/bg4");
 	    }
 	    else if (ThisGameGlobal.rumiaStageNum >= 65 && ThisGameGlobal.rumiaStageNum <= 74)
 	    {
 	        SpriteRenderer sr = Module_ThisGame.getSpriteRendererFromName("Stage_BackGround");
-	        sr.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/bg5");
+	        sr.sprite = Module_ThisGame.getSpriteFromSingle("Sprites/Stage/bg5");
 	    }
         // updateMessages only runs while rumiaScene is STAGE, so setting START here holds the tips
         // back until it is changed to STAGE.

@@ -41,7 +41,7 @@ public class StageSelectForNoYes : ButtonCommon
         if(bgUpdateCount > 0)
         {
             // All input is skipped while the transition runs.
-            updatateFadeInOut();
+            updateFadeInOut();
             return;
         }
         
@@ -114,7 +114,7 @@ public class StageSelectForNoYes : ButtonCommon
             Module_ThisGame.saveData(0);
             
             ControlRumia.resetAction(); //ステージで消費したアクションを復活
-            ThisGameGlobal.isFaled = 0;
+            ThisGameGlobal.isFailed = 0;
             ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.START;
             break;
         }
@@ -123,7 +123,7 @@ public class StageSelectForNoYes : ButtonCommon
     // ---------------------
     // 背景の値を更新する
     // ---------------------
-    public void updatateFadeInOut()
+    public void updateFadeInOut()
     {
         // The switch runs before the decrement. 70 creates the fade, 50 (20 steps later) swaps in
         // the selection map, and 1 (69 steps in) removes the dialog.

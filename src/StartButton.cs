@@ -6,8 +6,8 @@ public class StartButton : ButtonCommon {
 		spr = GetComponent<SpriteRenderer>();
 		tf = GetComponent<Transform>();
 		//パワーバルーンの表示が有効化
-		ThisGameGlobal.rumia_BaloonObj = Module_ThisGame.getGameObjectFromName ("start_balloon");
-		ThisGameGlobal.rumia_BaloonObj.SetActive( true );
+		ThisGameGlobal.rumia_BalloonObj = Module_ThisGame.getGameObjectFromName ("start_balloon");
+		ThisGameGlobal.rumia_BalloonObj.SetActive( true );
 		isSelected = false;
 		isPushed = false;
 		isVisible = true;
@@ -54,7 +54,7 @@ public class StartButton : ButtonCommon {
 				GameItems.setColliderOnStart();
 
 				GameItems.setVisibleAll( false );
-				ThisGameGlobal.rumia_BaloonObj.SetActive( false );
+				ThisGameGlobal.rumia_BalloonObj.SetActive( false );
 
 				//マニュアルビューア
 				Module_ThisGame.startPowerMessageMuteSE ( " ", 120, "MessageWindowLabel" );

@@ -17,7 +17,7 @@ public class ThisGameGlobal
 	public static int callScenarioStageNum;
 	public static int stageSelect_stagePattern;
 	public static int stageSelect_stagenum;
-	public static int isFaled;
+	public static int isFailed;
 	public static int gridCount;
 	public static bool rumiaWalkWhenFadeInStage;
 
@@ -61,7 +61,7 @@ public class ThisGameGlobal
 	public static bool isMagicFruit;
 	public static Animator rumia_ani;
 	public static SpriteRenderer rumia_spr;
-	public static GameObject rumia_BaloonObj;
+	public static GameObject rumia_BalloonObj;
 
 	// マウス
 	public static Collider2D collid2d;

@@ -58,7 +58,7 @@ public class Timer_update : MonoBehaviour
 	private static void timeUp()
 	{
 		isCounting = false;
-		ThisGameGlobal.isFaled = 1;
+		ThisGameGlobal.isFailed = 1;
 		ThisGameGlobal.rumiaScene = (int)ThisGameGlobal.SCENE.RESULT;
 		ControlRumia.resetAction();
 		Module_ThisGame.createPrefabs(Vector3.zero, "Prefabs/TimeUp", "TimeUpControl");

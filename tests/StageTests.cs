@@ -133,7 +133,7 @@ public class StageTests : GameTest
     {
         EnterStage();
         Frames(100);
-        ThisGameGlobal.isFaled = 1;
+        ThisGameGlobal.isFailed = 1;
         OpenMenu();
         Assert.Null(Find("Scene_u_Menu"));
         Assert.Equal((int)ThisGameGlobal.SCENE.START, ThisGameGlobal.rumiaScene);
@@ -331,14 +331,14 @@ public class StageTests : GameTest
     public void TimeUp_FailsTheStageAndItsRetryButtonRebuildsIt()
     {
         RunOutOfTime();
-        Assert.Equal(1, ThisGameGlobal.isFaled);
+        Assert.Equal(1, ThisGameGlobal.isFailed);
         Assert.Equal((int)ThisGameGlobal.SCENE.RESULT, ThisGameGlobal.rumiaScene);
         Assert.Equal(0f, Find("CharacterRumia").GetComponent<Rigidbody2D>().velocity.x);
 
         Click("timeUp_retry");
         Frames(7);
         Assert.Null(Find("TimeUpControl"));
-        Assert.Equal(0, ThisGameGlobal.isFaled);
+        Assert.Equal(0, ThisGameGlobal.isFailed);
         Assert.Equal((int)ThisGameGlobal.SCENE.START, ThisGameGlobal.rumiaScene);
         Assert.Equal(60, Timer_update.latestTime);
         Assert.Equal(new Vector3(-3.5f, -0.8f, -2f), Rumia.position);
@@ -350,7 +350,7 @@ public class StageTests : GameTest
         RunOutOfTime();
         Click("timeUp_title");
         Assert.Equal("SE, SE2, SE3, BGM, Scene_Title", Player.Roots());
-        Assert.Equal(0, ThisGameGlobal.isFaled);
+        Assert.Equal(0, ThisGameGlobal.isFailed);
     }
 
     [Fact]
