@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 19 and 20: the camera and effects, save and load; then the progress rules and the thrown
-// objects the stages' gimmicks rest on.
+// The camera and effects, save and load; then the progress rules and the thrown objects the
+// stages' gimmicks rest on.
 public class EffectsSaveAndRulesTests : GameTest
 {
     // Sees the position a component before it left during Update.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 to 16: a stage from its start to its end, with the menu, its settings and dialogs.
+// A stage from its start to its end, with the menu, its settings and dialogs.
 public class StageTests : GameTest
 {
     private static float Alpha(string name) { return Renderer(name).color.a; }

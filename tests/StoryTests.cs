@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 17 and 18: the story scenes and the endings.
+// The story scenes and the endings.
 public class StoryTests : GameTest
 {
     private static void StartStory(int scenario)

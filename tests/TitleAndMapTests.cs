@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the opening, the message window, the world map, the added area, the way back to the
-// title and the stage selection.
+// The opening, the message window, the world map, the added area, the way back to the title and
+// the stage selection.
 public class TitleAndMapTests : GameTest
 {
     private static float Alpha(string name) { return Renderer(name).color.a; }
