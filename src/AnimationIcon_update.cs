@@ -16,13 +16,13 @@ public class AnimationIcon_update : MonoBehaviour
         gObj = gameObject;
 
         // アニメーター取得
-        int num = 0;
+        int count = 0;
         // Expects exactly two Animators here and in children. A third overflows the array, and
         // fewer leave a null that fails below.
         foreach ( Animator _iAnim in GetComponentsInChildren<Animator>() )
         {
-            anim[num] = _iAnim;
-            ++num;
+            anim[count] = _iAnim;
+            ++count;
         }
         
         // アニメーション切り替え

@@ -57,7 +57,7 @@ public class Opening_Update : MonoBehaviour {
     void FixedUpdate()
     {
         updateBG();
-        updateslideChange();
+        updateSlideChange();
         updateMessage();
 
         if (changeToStageSelect)
@@ -206,7 +206,7 @@ public class Opening_Update : MonoBehaviour {
     /// <summary>
     /// 画面の色を見せて画面移行の演出をする
     /// </summary>
-    public void updateslideChange()
+    public void updateSlideChange()
     {
         if (sceneChangeTime == 0)
         {
